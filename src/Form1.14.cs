@@ -70,11 +70,11 @@ namespace HelioViewer {
                 graphic.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 
                 if (ImageResize == 1) {
-                    image1Bitmap = (Bitmap)Image.FromFile(openFileDialog2.FileName);
+                    image1Bitmap = (Bitmap)System.Drawing.Image.FromFile(openFileDialog2.FileName);
                 }
                 else {
                     // Image.FromFile keeps the file open for as long as this bitmap lives.
-                    image0Bitmap = (Bitmap)Image.FromFile(openFileDialog2.FileName);
+                    image0Bitmap = (Bitmap)System.Drawing.Image.FromFile(openFileDialog2.FileName);
                     // Integer division drops remainders: a 1001 x 801 image at ImageResize 2
                     // becomes 500 x 400. ImageResize must not be 0.
                     image1Bitmap = new Bitmap(image0Bitmap.Width / ImageResize, image0Bitmap.Height / ImageResize);

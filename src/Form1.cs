@@ -9,22 +9,14 @@ namespace HelioViewer
     public partial class Form1 : Form
     {
         /// <summary>
-        /// These are the three ways the observer position can be specified.
-        /// </summary>
-        private enum ObserverType
-        {
-            currentLocal, definedLocal, definedLatLon
-        }
-
-        /// <summary>
         /// This flag is static, so it is shared by every Form1 instance and survives the form being
         /// closed and reopened within the same process.
         /// </summary>
         public static bool WelcomeChecked = false;
         int HelioDataNum = 0;
         /// <summary>
-        /// An enum field starts at its first member, so until it is assigned this reads as
-        /// currentLocal.
+        /// The observer's latitude and longitude in degrees, longitude east positive; both read 0
+        /// until the settings or the observer boxes set them.
         /// </summary>
         ObserverType Observer;
         inputstructure dInput;
