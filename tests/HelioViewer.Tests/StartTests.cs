@@ -27,6 +27,9 @@ namespace HelioViewer.Tests
                 // The disk is drawn at the centre of the picture, on a background of another colour.
                 var disk = (System.Drawing.Bitmap)Ui.Get<PictureBox>(form, "pictureBox1").Image;
                 Assert.NotEqual(disk.GetPixel(1, 1), disk.GetPixel(disk.Width / 2 + 3, disk.Height / 2 + 3));
+
+                Ui.Call(form, "aboutToolStripMenuItem_Click");
+                Assert.Single(Application.OpenForms.OfType<AboutForm>());
                 Ui.Stop();
             });
         }
