@@ -204,7 +204,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 							Distance.LengthDeg = 360.0 - Distance.LengthDeg;
 						}
 						// Length of segment at AvgLat.
-						Distance.LengthKm   = 2.0*Math.PI*(SolarRad/2.0)*(Distance.Rho12/360.0)*Math.Cos(AvgLat*Math.PI/180.0);
+						Distance.LengthKm   = 2.0*Math.PI*(SolarRad/2.0)*(Distance.LengthDeg/360.0)*Math.Cos(AvgLat*Math.PI/180.0);
 						DisplayLongArc();
 						DisplaySeparationParams();
 					}
@@ -422,7 +422,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 							Distance.LengthDeg = 360.0 - Distance.LengthDeg;
 						}
 						// Length of segment at AvgLat.
-						Distance.LengthKm   = 2.0*Math.PI*(SolarRad/2.0)*(Distance.Rho12/360.0)*Math.Cos(AvgLat*Math.PI/180.0);
+						Distance.LengthKm   = 2.0*Math.PI*(SolarRad/2.0)*(Distance.LengthDeg/360.0)*Math.Cos(AvgLat*Math.PI/180.0);
 						DisplayLongArc1();
 						DisplaySeparationParams();
 					}

@@ -349,7 +349,7 @@ namespace HelioViewer
 
 
 
-                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour1));
+                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour2));
 
                 PointF[] _ap = { new PointF(XP1, YP1), new PointF(XP2, YP2) };
 
@@ -712,7 +712,7 @@ namespace HelioViewer
 
 
 
-                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour1));
+                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour2));
 
 
                 DisplayImage1LatLong();
@@ -916,10 +916,8 @@ namespace HelioViewer
                         d3 = HelioParams.L0 - lambda;
                         Heliofunctions.LatLongtoRTheta(mu, d3, lambda00, HelioParams.B0,ref rho,ref x0,ref theta);
 
-                        // The int cast truncates to whole pixels, so the coordinates shown below
-                        // are derived from the truncated position.
-                        x_l = (int)(Image.Width * 0.5 + Mirror * x0 * System.Math.Sin((theta + disk_orientation) * Math.PI / 180.0) * Image.Width * 0.4);
-                        y_l = (int)(Image.Height * 0.5 - Flip * x0 * System.Math.Cos((theta + disk_orientation) * Math.PI / 180.0) * Image.Height * 0.4);
+                        x_l = Image.Width * 0.5 + Mirror * x0 * System.Math.Sin((theta + disk_orientation) * Math.PI / 180.0) * Image.Width * 0.4;
+                        y_l = Image.Height * 0.5 - Flip * x0 * System.Math.Cos((theta + disk_orientation) * Math.PI / 180.0) * Image.Height * 0.4;
 
 
 
@@ -1042,7 +1040,7 @@ namespace HelioViewer
 
 
 
-                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour1));
+                Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour2));
 
                 PointF[] _ap = { new PointF(XP1, YP1), new PointF(XP2, YP) };
 

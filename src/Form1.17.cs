@@ -1520,30 +1520,35 @@ namespace HelioViewer
             this.blackToolStripMenuItem4.Name = "blackToolStripMenuItem4";
             this.blackToolStripMenuItem4.Size = new System.Drawing.Size(142, 30);
             this.blackToolStripMenuItem4.Text = "Black";
+            this.blackToolStripMenuItem4.Click += new System.EventHandler(this.blackToolStripMenuItem4_Click);
             // 
             // redToolStripMenuItem4
             // 
             this.redToolStripMenuItem4.Name = "redToolStripMenuItem4";
             this.redToolStripMenuItem4.Size = new System.Drawing.Size(142, 30);
             this.redToolStripMenuItem4.Text = "Red";
+            this.redToolStripMenuItem4.Click += new System.EventHandler(this.redToolStripMenuItem4_Click);
             // 
             // greenToolStripMenuItem4
             // 
             this.greenToolStripMenuItem4.Name = "greenToolStripMenuItem4";
             this.greenToolStripMenuItem4.Size = new System.Drawing.Size(142, 30);
             this.greenToolStripMenuItem4.Text = "Green";
+            this.greenToolStripMenuItem4.Click += new System.EventHandler(this.greenToolStripMenuItem4_Click);
             // 
             // blueToolStripMenuItem4
             // 
             this.blueToolStripMenuItem4.Name = "blueToolStripMenuItem4";
             this.blueToolStripMenuItem4.Size = new System.Drawing.Size(142, 30);
             this.blueToolStripMenuItem4.Text = "Blue";
+            this.blueToolStripMenuItem4.Click += new System.EventHandler(this.blueToolStripMenuItem4_Click);
             // 
             // whiteToolStripMenuItem4
             // 
             this.whiteToolStripMenuItem4.Name = "whiteToolStripMenuItem4";
             this.whiteToolStripMenuItem4.Size = new System.Drawing.Size(142, 30);
             this.whiteToolStripMenuItem4.Text = "White";
+            this.whiteToolStripMenuItem4.Click += new System.EventHandler(this.whiteToolStripMenuItem4_Click);
             // 
             // toolStripMenuItem18
             // 
@@ -1574,30 +1579,35 @@ namespace HelioViewer
             this.blackToolStripMenuItem5.Name = "blackToolStripMenuItem5";
             this.blackToolStripMenuItem5.Size = new System.Drawing.Size(142, 30);
             this.blackToolStripMenuItem5.Text = "Black";
+            this.blackToolStripMenuItem5.Click += new System.EventHandler(this.blackToolStripMenuItem5_Click);
             // 
             // redToolStripMenuItem5
             // 
             this.redToolStripMenuItem5.Name = "redToolStripMenuItem5";
             this.redToolStripMenuItem5.Size = new System.Drawing.Size(142, 30);
             this.redToolStripMenuItem5.Text = "Red";
+            this.redToolStripMenuItem5.Click += new System.EventHandler(this.redToolStripMenuItem5_Click);
             // 
             // greenToolStripMenuItem5
             // 
             this.greenToolStripMenuItem5.Name = "greenToolStripMenuItem5";
             this.greenToolStripMenuItem5.Size = new System.Drawing.Size(142, 30);
             this.greenToolStripMenuItem5.Text = "Green";
+            this.greenToolStripMenuItem5.Click += new System.EventHandler(this.greenToolStripMenuItem5_Click);
             // 
             // blueToolStripMenuItem5
             // 
             this.blueToolStripMenuItem5.Name = "blueToolStripMenuItem5";
             this.blueToolStripMenuItem5.Size = new System.Drawing.Size(142, 30);
             this.blueToolStripMenuItem5.Text = "Blue";
+            this.blueToolStripMenuItem5.Click += new System.EventHandler(this.blueToolStripMenuItem5_Click);
             // 
             // whiteToolStripMenuItem5
             // 
             this.whiteToolStripMenuItem5.Name = "whiteToolStripMenuItem5";
             this.whiteToolStripMenuItem5.Size = new System.Drawing.Size(142, 30);
             this.whiteToolStripMenuItem5.Text = "White";
+            this.whiteToolStripMenuItem5.Click += new System.EventHandler(this.whiteToolStripMenuItem5_Click);
             // 
             // displayToolStripMenuItem
             // 

@@ -493,13 +493,13 @@ namespace HelioViewer
                 }
                 else if(LatLongSpacingStatus == 3)
                 {
-                    NN1 = 34;
+                    NN1 = 35;
                     NN2 = 5;
                     kk1 = 85;
                 }
                 // Status 1 gives 9 lines from -80 to 80 in steps of 20. Status 2 gives 17 lines
-                // from -80 to 80 in steps of 10. Status 3 gives 34 lines from -85 (ss = 0) to 80
-                // (ss = 33) in steps of 5. Each set contains 0, which is why the separate equator
+                // from -80 to 80 in steps of 10. Status 3 gives 35 lines from -85 (ss = 0) to 85
+                // (ss = 34) in steps of 5. Each set contains 0, which is why the separate equator
                 // is skipped.
                 for (ss = 0; ss < NN1; ss++)
                 {
@@ -633,7 +633,7 @@ namespace HelioViewer
             }
             else if(LatLongSpacingStatus == 3)
             {
-                    NN1 = 34;
+                    NN1 = 35;
                     NN2 = 5;
                     kk1 = 85;
             }                for (ss = 0; ss < NN1; ss++)

@@ -337,13 +337,11 @@ namespace HelioViewer
                 // the form.
                 XPPos = (int)Math.Floor(dInput.X0 + Mirror*dInput.R*1.01 * Math.Sin(P0 * Math.PI / 180.0) + 0.5) - 
                     0 / 2;
-                // Only the colour differs between the branches: black when Flip = 1, blue when
-                // flipped.
                 if (Flip == 1)
                 {
                     YPPos = (int)Math.Floor(dInput.Y0 - Flip*dInput.R*1.05 * Math.Cos(P0 * Math.PI / 180.0) + 0.5);
                     formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
-                    formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Black,
+                    formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
                         new PointF((int)XPPos, (int)YPPos), StringFormat0);
                 }
                 else
@@ -368,7 +366,7 @@ namespace HelioViewer
                 int StepOff = 80;
                 // I2 is the number of lines, and each value is I1*Step - StepOff. Spacing 1 gives
                 // -80 to 80 every 20° (9 lines), spacing 2 gives -80 to 80 every 10° (17 lines),
-                // and spacing 3 gives 34 lines every 5° starting at -85.
+                // and spacing 3 gives -85 to 85 every 5° (35 lines).
                 if (LatLongSpacingStatus == 1)
                 {
                     // go from -80 to 80
@@ -385,7 +383,7 @@ namespace HelioViewer
                 }
                 else if (LatLongSpacingStatus == 3)
                 {
-                    I2 = 34;
+                    I2 = 35;
                     Step = 5;
                     StepOff = 85;
                 }
@@ -494,7 +492,7 @@ namespace HelioViewer
                 }
                 else if (LatLongSpacingStatus == 3)
                 {
-                    I2 = 34;
+                    I2 = 35;
                     Step = 5;
                     StepOff = 85;
                 }

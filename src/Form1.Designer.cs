@@ -175,51 +175,51 @@ namespace HelioViewer
 
         private void blackToolStripMenuItem5_Click(object sender, System.EventArgs e)
         {
-            blackToolStripMenuItem4.Checked = true;
-            redToolStripMenuItem4.Checked = false;
-            greenToolStripMenuItem4.Checked = false;
-            blueToolStripMenuItem4.Checked = false;
-            whiteToolStripMenuItem4.Checked = false;
+            blackToolStripMenuItem5.Checked = true;
+            redToolStripMenuItem5.Checked = false;
+            greenToolStripMenuItem5.Checked = false;
+            blueToolStripMenuItem5.Checked = false;
+            whiteToolStripMenuItem5.Checked = false;
             Distance.Colour2 = "Black";
         }
 
         private void redToolStripMenuItem5_Click(object sender, System.EventArgs e)
         {
-            blackToolStripMenuItem4.Checked = false;
-            redToolStripMenuItem4.Checked = true;
-            greenToolStripMenuItem4.Checked = false;
-            blueToolStripMenuItem4.Checked = false;
-            whiteToolStripMenuItem4.Checked = false;
+            blackToolStripMenuItem5.Checked = false;
+            redToolStripMenuItem5.Checked = true;
+            greenToolStripMenuItem5.Checked = false;
+            blueToolStripMenuItem5.Checked = false;
+            whiteToolStripMenuItem5.Checked = false;
             Distance.Colour2 = "Red";
         }
 
         private void greenToolStripMenuItem5_Click(object sender, System.EventArgs e)
         {
-            blackToolStripMenuItem4.Checked = false;
-            redToolStripMenuItem4.Checked = false;
-            greenToolStripMenuItem4.Checked = true;
-            blueToolStripMenuItem4.Checked = false;
-            whiteToolStripMenuItem4.Checked = false;
+            blackToolStripMenuItem5.Checked = false;
+            redToolStripMenuItem5.Checked = false;
+            greenToolStripMenuItem5.Checked = true;
+            blueToolStripMenuItem5.Checked = false;
+            whiteToolStripMenuItem5.Checked = false;
             Distance.Colour2 = "Green";
         }
 
         private void blueToolStripMenuItem5_Click(object sender, System.EventArgs e)
         {
-            blackToolStripMenuItem4.Checked = false;
-            redToolStripMenuItem4.Checked = false;
-            greenToolStripMenuItem4.Checked = false;
-            blueToolStripMenuItem4.Checked = true;
-            whiteToolStripMenuItem4.Checked = false;
+            blackToolStripMenuItem5.Checked = false;
+            redToolStripMenuItem5.Checked = false;
+            greenToolStripMenuItem5.Checked = false;
+            blueToolStripMenuItem5.Checked = true;
+            whiteToolStripMenuItem5.Checked = false;
             Distance.Colour2 = "Blue";
         }
 
         private void whiteToolStripMenuItem5_Click(object sender, System.EventArgs e)
         {
-            blackToolStripMenuItem4.Checked = false;
-            redToolStripMenuItem4.Checked = false;
-            greenToolStripMenuItem4.Checked = false;
-            blueToolStripMenuItem4.Checked = false;
-            whiteToolStripMenuItem4.Checked = true;
+            blackToolStripMenuItem5.Checked = false;
+            redToolStripMenuItem5.Checked = false;
+            greenToolStripMenuItem5.Checked = false;
+            blueToolStripMenuItem5.Checked = false;
+            whiteToolStripMenuItem5.Checked = true;
             Distance.Colour2 = "White";
         }
 
