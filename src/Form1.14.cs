@@ -41,9 +41,9 @@ namespace HelioViewer {
             openFileDialog2.FilterIndex = imageFileType;
 
             if (openFileDialog2.ShowDialog() == DialogResult.OK) {
-                var fName = openFileDialog2.FileName.Split('\\');
+                var fName = openFileDialog2.FileName.Split('\\', '/');
                 int L = fName.Length;
-                // Keeps the folder with its trailing backslash: "dir\name.png" gives "dir\".
+                // Keeps the folder with its trailing separator: "dir\name.png" gives "dir\".
                 dInput.Path = openFileDialog2.FileName.Substring(0, openFileDialog2.FileName.Length - fName[fName.Length - 1].Length);
 
                 imageFileType = openFileDialog2.FilterIndex;
@@ -93,10 +93,11 @@ namespace HelioViewer {
                 int Height = image1Bitmap.Height;
                 float resolution = image1Bitmap.HorizontalResolution;
 
-                dpiX = image1Bitmap.HorizontalResolution;
-                dpiY = image1Bitmap.VerticalResolution;
+                // libgdiplus reports 0 dpi for JPEG, BMP and new bitmaps, where Windows reports 96.
+                dpiX = image1Bitmap.HorizontalResolution == 0 ? 96 : image1Bitmap.HorizontalResolution;
+                dpiY = image1Bitmap.VerticalResolution == 0 ? 96 : image1Bitmap.VerticalResolution;
 
-                string[] fNa = openFileDialog2.FileName.Split('\\');
+                string[] fNa = openFileDialog2.FileName.Split('\\', '/');
                 int LN = fNa.Length;
 
                 filePath = openFileDialog2.FileName.Substring(0, openFileDialog2.FileName.Length - fNa[fNa.Length - 1].Length);

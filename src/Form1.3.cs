@@ -118,8 +118,9 @@ namespace HelioViewer
                 datePicker.Value = datePicker.Value.AddDays(31);
             }
 
-            // The month field wraps from Dec to Jan without changing the year, so a year is added.
-            if (!AdjustDateEndYear && MonthOld == 12 && DayOld != 31 && ObservData.Month == 1)
+            // The month field wraps from Dec to Jan. A year is added only if the picker kept the
+            // year, as on Windows. Mono's picker and the day wrap above already changed it.
+            if (!AdjustDateEndYear && MonthOld == 12 && ObservData.Year == YearOld && ObservData.Month == 1)
             {
                 AdjustDate = true;
                 AdjustDateEndYear = true;
@@ -205,9 +206,9 @@ namespace HelioViewer
                 datePicker.Value = datePicker.Value.AddDays(-31);
             }
 
-            // The month field wraps from Jan to Dec without changing the year, so a year is
-            // subtracted.
-            if (!AdjustDateStartYear && MonthOld == 1 && DayOld != 1 && ObservData.Month == 12)
+            // The month field wraps from Jan to Dec. A year is subtracted only if the picker kept
+            // the year, as on Windows. Mono's picker and the day wrap above already changed it.
+            if (!AdjustDateStartYear && MonthOld == 1 && ObservData.Year == YearOld && ObservData.Month == 12)
             {
                 AdjustDate = true;
                 AdjustDateStartYear = true;
