@@ -621,8 +621,8 @@ namespace HelioViewer
                 {
                     outputFile.WriteLine("2");
 
-                    outputFile.WriteLine("2");
-                    outputFile.WriteLine(SRS.Path);
+                    outputFile.WriteLine("3");
+                    outputFile.WriteLine(sourcePath);
 
                     outputFile.WriteLine("4");
                     outputFile.Write(LogFile.Path);
@@ -913,7 +913,7 @@ namespace HelioViewer
             {
                 // Else for general measurement under Separation NOT intended for Sunspot/Plage
 
-                Pen redPen = new Pen(Color.FromName(Distance.Colour1));
+                Pen redPen = new Pen(Color.FromName(Distance.Colour2));
 
                 float[] xx, yy;
 
@@ -1198,10 +1198,10 @@ namespace HelioViewer
 
             addToLogfileToolStripMenuItem.Enabled = true;
 
-            // The name is split on '\\' to separate the folder from the file. LogFile.Path keeps
-            // the trailing backslash. For example, "C:\Obs\log.txt" gives Path "C:\Obs\" and
-            // FileName "log.txt".
-            String[] subLog = openFileDialog1.FileName.Split('\\');
+            // The name is split on '\\' and '/' to separate the folder from the file. LogFile.Path
+            // keeps the trailing separator. For example, "C:\Obs\log.txt" gives Path "C:\Obs\"
+            // and FileName "log.txt".
+            String[] subLog = openFileDialog1.FileName.Split('\\', '/');
             int subLen = subLog.Length;
             LogFile.Path = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.Length - subLog[subLog.Length - 1].Length);
             LogFile.FileName = subLog[subLog.Length - 1];
@@ -1239,7 +1239,7 @@ namespace HelioViewer
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
 
-                String[] subLog = openFileDialog1.FileName.Split('\\');
+                String[] subLog = openFileDialog1.FileName.Split('\\', '/');
                 int subLen = subLog.Length;
                 LogFile.Path = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.Length - subLog[subLog.Length - 1].Length);
                 LogFile.FileName = subLog[subLog.Length - 1];
@@ -1247,12 +1247,6 @@ namespace HelioViewer
                 LogFileOpen = true;
 
                 addToLogfileToolStripMenuItem.Enabled = true;
-
-                using (StreamWriter outputFile = new StreamWriter(openFileDialog1.FileName))
-                {
-                    string output2 = "YYYY MM DD HH MM SS      Date        RA        Dec     Alt    Azi     PA    B0    L0      P   SDiam   CR  DO    DDiam     X       Y      Size    SLat   SLon   Area  SCR   OLat    OLong";
-                    outputFile.WriteLine(output2);
-                }
             }
         }
     }

@@ -236,9 +236,9 @@ namespace HelioViewer
             
             if(openFileDialog3.ShowDialog() == DialogResult.OK)
             {
-                Splitname = openFileDialog3.FileName.Split('\\');
+                Splitname = openFileDialog3.FileName.Split('\\', '/');
                 int Last = Splitname.Length;
-                // The path keeps its trailing backslash, e.g. "C:\d\20030101SRS.txt" gives path
+                // The path keeps its trailing separator, e.g. "C:\d\20030101SRS.txt" gives path
                 // "C:\d\" and name "20030101SRS.txt".
                 SRS.Path = openFileDialog3.FileName.Substring(0, openFileDialog3.FileName.Length - Splitname[Splitname.Length -1].Length);
                 SRS.FileName = Splitname[Splitname.Length -1];
@@ -560,7 +560,7 @@ namespace HelioViewer
 		
 		        SRSData = Heliofunctions.LoadHelioData(SRSDate.Year, ref YearIndex);
 		
-		        HelioParamType HelioParams2 = Heliofunctions.SearchHelioData(SRSDate, Observer, SRSData, SRS.Year);
+		        HelioParamType HelioParams2 = Heliofunctions.SearchHelioData(SRSDate, Observer, SRSData, SRSDate.Year);
 
 		        double temp = HelioParams2.L0 - Mode; 
 		
@@ -659,7 +659,7 @@ namespace HelioViewer
 		
 		        SRSData = Heliofunctions.LoadHelioData(SRSDate.Year, ref YearIndex);
 		
-		        HelioParamType HelioParams2 = Heliofunctions.SearchHelioData(SRSDate, Observer, SRSData, SRS.Year);
+		        HelioParamType HelioParams2 = Heliofunctions.SearchHelioData(SRSDate, Observer, SRSData, SRSDate.Year);
 		        double temp = HelioParams2.L0 - Mode;
 		
 		        Graphics mg1 = Graphics.FromImage(image2Bitmap);

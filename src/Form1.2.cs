@@ -793,10 +793,8 @@ namespace HelioViewer
                 blueToolStripMenuItem1.Checked = false;
                 whiteToolStripMenuItem1.Checked = true;
             }
-            // Uses the same menu item that the Differential flag set above, so this assignment
-            // decides its final ticked state.
-            if (Rotation.DiffLabel) differentialToolStripMenuItem.Checked = true;
-            else differentialToolStripMenuItem.Checked = false;
+            if (Rotation.DiffLabel) labelToolStripMenuItem2.Checked = true;
+            else labelToolStripMenuItem2.Checked = false;
             // Longitude-arc and great-circle modes are mutually exclusive. Only the longitude-arc
             // state is saved, and great circle is derived from it.
             if (LongitudeArc1.Checked) GreatCircle1.Checked = false;
@@ -976,6 +974,9 @@ namespace HelioViewer
             // The second file-name label item follows the first.
             if (SRSFileNameLabel.Checked) SRSFileNameLabel2.Checked = true;
             else SRSFileNameLabel2.Checked = false;
+            // Flip and Mirror are ticked when reversed (-1), as their handlers tick them.
+            flipToolStripMenuItem.Checked = (Flip == -1);
+            mirrorToolStripMenuItem.Checked = (Mirror == -1);
             // Values other than 1 to 3 change none of the three orientation items.
             if (orientationDisk == 1)
             {
@@ -1029,8 +1030,8 @@ namespace HelioViewer
                 projCorrAreaToolStripMenuItem.Checked = true;
             }
 
-            // 1 means original size and 2 means reduce by 2. Any other value, including 0 from a
-            // blank line, selects reduce by 4.
+            // 1 means original size, 2 reduce by 2 and 3 reduce by 3. Any other value, including 0
+            // from a blank line, selects reduce by 4.
             if (ImageResize == 1)
             {
                 originalx1ToolStripMenuItem.Checked = true;
@@ -1041,6 +1042,13 @@ namespace HelioViewer
             {
                 originalx1ToolStripMenuItem.Checked = false;
                 reduce2ToolStripMenuItem.Checked = true;
+                reduce4ToolStripMenuItem.Checked = false;
+            }
+            else if (ImageResize == 3)
+            {
+                originalx1ToolStripMenuItem.Checked = false;
+                reduce2ToolStripMenuItem.Checked = false;
+                reduce3ToolStripMenuItem.Checked = true;
                 reduce4ToolStripMenuItem.Checked = false;
             }
             else
@@ -1159,7 +1167,9 @@ namespace HelioViewer
             else inBy125InToolStripMenuItem_Click(sender, e);
 
             // The ObservData copy and the solar-data search above have already used the pickers'
-            // earlier values. The AdjustTime flag is false at this point.
+            // earlier values. AdjustTime keeps the jump from the clock's time to 12:00:00 from
+            // being taken as a step past a minute or hour boundary; the handler clears it.
+            AdjustTime = true;
             timePicker.Value = new DateTime(ObservData.Year, ObservData.Month, ObservData.Day, 12, 0, 0);
             // Solar parameters are shown first, then the latitude and longitude are computed and
             // shown.
