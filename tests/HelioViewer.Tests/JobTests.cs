@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -190,6 +193,130 @@ namespace HelioViewer.Tests
                 Assert.Equal(-1, Ui.Get<int>(form, "Flip"));
                 Assert.True(Ui.Get<ToolStripMenuItem>(form, "flipToolStripMenuItem").Checked);
                 Assert.True(Ui.Get<ToolStripMenuItem>(form, "N125mm").Checked);
+                Ui.Stop();
+            });
+        }
+
+        /// <summary>A bright disk of radius 150 on a 400 x 400 dark sky, with the given marks.</summary>
+        static string SolarImage(string folder, string name, Action<Graphics> marks)
+        {
+            using (var image = new Bitmap(400, 400))
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.Clear(Color.Black);
+                g.FillEllipse(Brushes.Khaki, 50, 50, 300, 300);
+                marks(g);
+                image.Save(folder + name, ImageFormat.Png);
+            }
+            return folder + name;
+        }
+
+        [Fact]
+        public void AnOpenedImageIsDatedFittedCircledSavedAndClosed()
+        {
+            string folder = Ui.NewFolder();
+            string path = SolarImage(folder, "20261215_093000_Ic_flat.png", g => { });
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start(Ui.NewFolder());
+                Ui.Answer(path);
+                Ui.Call(form, "openImageToolStripMenuItem_Click");
+                Assert.Equal(new DateTime(2026, 12, 15, 9, 30, 0), Ui.Get<DateTimePicker>(form, "datePicker").Value.Date + Ui.Get<DateTimePicker>(form, "timePicker").Value.TimeOfDay);
+                var input = Ui.Get<inputstructure>(form, "dInput");
+                Assert.InRange(input.R, 149, 151);
+                // 2 x 150 pixels at 96 dpi.
+                Assert.InRange(double.Parse(Ui.Get<TextBox>(form, "DiamBox").Text, CultureInfo.InvariantCulture), 79, 80);
+
+                var picture = Ui.Get<PictureBox>(form, "pictureBox2");
+                Assert.True(picture.Visible);
+                Ui.Call(form, "pointsToolStripMenuItem_Click");
+                int i = Array.IndexOf(input.Check, 2);
+                Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), ((Bitmap)picture.Image).GetPixel(input.Xedge[i], input.Yedge[i]).ToArgb());
+                Ui.Call(form, "pointsToolStripMenuItem_Click");
+                Ui.Call(form, "circleToolStripMenuItem_Click");
+                Color limb = ((Bitmap)picture.Image).GetPixel((int)Math.Round(input.X0), (int)Math.Round(input.Y0 + input.R));
+                Assert.True(limb.B > 100 && limb.B > limb.R, limb.ToString());
+
+                Ui.Answer(folder + "saved.png");
+                Ui.Call(form, "saveImageAsToolStripMenuItem_Click");
+                Assert.True(File.Exists(folder + "saved.png"));
+
+                Ui.Call(form, "closeImageToolStripMenuItem_Click");
+                Assert.False(picture.Visible);
+                Assert.True(Ui.Get<PictureBox>(form, "pictureBox1").Visible);
+                Ui.Stop();
+            });
+        }
+
+        [Fact]
+        public void MarkedPixelsGiveTheAreaOverTheImageOrInsideABox()
+        {
+            string folder = Ui.NewFolder();
+            // Two 10 x 10 marks near the centre of a disk whose radius the /2 size halves to 75.
+            string path = SolarImage(folder, "20261215_120000_Ic_flat.png", g =>
+            {
+                g.FillRectangle(new SolidBrush(Color.FromArgb(255, 0, 0)), 170, 190, 10, 10);
+                g.FillRectangle(new SolidBrush(Color.FromArgb(0, 255, 0)), 220, 190, 10, 10);
+            });
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start(Ui.NewFolder());
+                Ui.Call(form, "reduce2ToolStripMenuItem_Click");
+                Ui.Answer(path);
+                Ui.Call(form, "openImageToolStripMenuItem_Click");
+                Assert.InRange(Ui.Get<inputstructure>(form, "dInput").R, 74, 76);
+                // 2 x 25 pixels of a 75 pixel radius: 50 x 1e6 / (2 pi 75^2) = 1415 millionths.
+                int area = int.Parse(Text(form, "AreaBox1"));
+                Assert.InRange(area, 1400, 1460);
+
+                // A box around the red mark measures half of that.
+                Ui.Call(form, "pictureBox2_MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 80, 90, 0));
+                Ui.Call(form, "pictureBox2_MouseUp", new MouseEventArgs(MouseButtons.Right, 1, 100, 110, 0));
+                Assert.InRange(int.Parse(Text(form, "AreaBox1")), area / 2 - 10, area / 2 + 10);
+                Ui.Shift(() => Ui.Call(form, "pictureBox2_MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 90, 100, 0)));
+                Assert.Equal(0, Ui.Get<RectangleF[]>(form, "RectF")[0].Width);
+                Ui.Stop();
+            });
+        }
+
+        [Fact]
+        public void GroupFilesAndTablesLoadTheirRegionsAndTheSummaryToggles()
+        {
+            string folder = Ui.NewFolder();
+            // The group file: L0 is the 12th word of the second line; rows are digits only.
+            File.WriteAllLines(folder + "20261215_120000.grp", new[]
+            {
+                "Sunspot groups",
+                "a b c d e f g h i j L0 230.5",
+                " 01    12.0" + new string(' ', 10) + " 250.0" + new string(' ', 9) + "   120",
+            });
+            File.WriteAllLines(folder + "20261215_120000_table.txt", new[]
+            {
+                "header",
+                "x x x 20.0 x x -8 15 x 60 x x x Hsx 13514",
+                "x x x 20.0 x x 14 30 x 90 x x x Cso 13515",
+            });
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start(Ui.NewFolder());
+                Ui.Answer(folder + "20261215_120000.grp");
+                Ui.Call(form, "LoadSRS1_Click");
+                var srs = Ui.Get<SRSstructure>(form, "SRS");
+                Assert.Equal(1, srs.NGroups);
+                Assert.Equal(new[] { 12.0, 250.0, 230.5 }, new[] { srs.Lat[0], srs.Long[0], srs.L0[0] });
+                Assert.Equal(120, srs.Area[0]);
+
+                Ui.Answer(folder + "20261215_120000_table.txt");
+                Ui.Call(form, "LoadSRS1_Click");
+                srs = Ui.Get<SRSstructure>(form, "SRS");
+                Assert.Equal(2, srs.NGroups);
+                Assert.Equal(new[] { "13514", "13515" }, new[] { srs.Number[0], srs.Number[1] });
+                Assert.Equal(new[] { -8.0, 30.0, 20.0 }, new[] { srs.Lat[0], srs.Long[1], srs.L0[1] });
+
+                Assert.True(Ui.Get<ToolStripMenuItem>(form, "SolarRegionSummary1").Checked);
+                byte[] regions = Ui.Drawn(form);
+                Ui.Call(form, "SolarRegionSummary1_Click");
+                Assert.NotEqual(regions, Ui.Drawn(form));
                 Ui.Stop();
             });
         }

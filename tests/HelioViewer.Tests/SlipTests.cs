@@ -108,20 +108,11 @@ namespace HelioViewer.Tests
                 // Longitude Arc is the default separation.
                 Form1 form = Ui.Start(Ui.NewFolder());
                 int w = Ui.Get<PictureBox>(form, "pictureBox1").Image.Width;
-                // Control.ModifierKeys reads Mono's X11 key table, so shift is held down there.
-                object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
-                    .GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                byte[] keys = Ui.Get<byte[]>(keyboard, "key_state_table");
-                keys[(int)Keys.ShiftKey] = 0x80;
-                try
+                Ui.Shift(() =>
                 {
                     Ui.Call(form, "pictureBox1_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, w / 2 - 40, w / 2 - 120, 0));
                     Ui.Call(form, "pictureBox1_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, w / 2 + 40, w / 2 + 60, 0));
-                }
-                finally
-                {
-                    keys[(int)Keys.ShiftKey] = 0;
-                }
+                });
                 var distance = Ui.Get<DistanceType>(form, "Distance");
                 double km = distance.LengthDeg * Math.Cos(distance.B1 * Math.PI / 180) * Math.PI * 1392530 / 360;
                 Assert.Equal(Math.Floor(km + 0.5) + " km", Ui.Get<TextBox>(form, "SepBox2").Text.Trim());

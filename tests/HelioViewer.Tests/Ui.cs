@@ -64,6 +64,20 @@ namespace HelioViewer.Tests
             foreach (Form f in forms) f.Close();
         }
 
+        /// <summary>
+        /// Runs the action with Shift held: Control.ModifierKeys reads Mono's X11 key table, so
+        /// the key is set down there.
+        /// </summary>
+        public static void Shift(Action action)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] keys = Get<byte[]>(keyboard, "key_state_table");
+            keys[(int)Keys.ShiftKey] = 0x80;
+            try { action(); }
+            finally { keys[(int)Keys.ShiftKey] = 0; }
+        }
+
         /// <summary>The drawn disk as PNG bytes, to compare two drawings.</summary>
         public static byte[] Drawn(Form1 form)
         {
