@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -197,25 +196,11 @@ namespace HelioViewer.Tests
             });
         }
 
-        /// <summary>A bright disk of radius 150 on a 400 x 400 dark sky, with the given marks.</summary>
-        static string SolarImage(string folder, string name, Action<Graphics> marks)
-        {
-            using (var image = new Bitmap(400, 400))
-            using (Graphics g = Graphics.FromImage(image))
-            {
-                g.Clear(Color.Black);
-                g.FillEllipse(Brushes.Khaki, 50, 50, 300, 300);
-                marks(g);
-                image.Save(folder + name, ImageFormat.Png);
-            }
-            return folder + name;
-        }
-
         [Fact]
         public void AnOpenedImageIsDatedFittedCircledSavedAndClosed()
         {
             string folder = Ui.NewFolder();
-            string path = SolarImage(folder, "20261215_093000_Ic_flat.png", g => { });
+            string path = Ui.SolarImage(folder, "20261215_093000_Ic_flat.png", g => { });
             Ui.Run(() =>
             {
                 Form1 form = Ui.Start(Ui.NewFolder());
@@ -253,7 +238,7 @@ namespace HelioViewer.Tests
         {
             string folder = Ui.NewFolder();
             // Two 10 x 10 marks near the centre of a disk whose radius the /2 size halves to 75.
-            string path = SolarImage(folder, "20261215_120000_Ic_flat.png", g =>
+            string path = Ui.SolarImage(folder, "20261215_120000_Ic_flat.png", g =>
             {
                 g.FillRectangle(new SolidBrush(Color.FromArgb(255, 0, 0)), 170, 190, 10, 10);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(0, 255, 0)), 220, 190, 10, 10);
@@ -317,6 +302,28 @@ namespace HelioViewer.Tests
                 byte[] regions = Ui.Drawn(form);
                 Ui.Call(form, "SolarRegionSummary1_Click");
                 Assert.NotEqual(regions, Ui.Drawn(form));
+                Ui.Stop();
+            });
+        }
+
+        [Fact]
+        public void AGreatCircleSeparationShowsTheAngleBetweenTwoShiftClicks()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start(Ui.NewFolder());
+                Ui.Call(form, "GreatCircle1_Click");
+                int w = Ui.Get<PictureBox>(form, "pictureBox1").Image.Width;
+                Ui.Shift(() =>
+                {
+                    Ui.Call(form, "pictureBox1_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, w / 2 - 60, w / 2 - 30, 0));
+                    Ui.Call(form, "pictureBox1_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, w / 2 + 50, w / 2 + 90, 0));
+                });
+                var d = Ui.Get<DistanceType>(form, "Distance");
+                double r = Math.PI / 180;
+                double angle = Math.Acos(Math.Sin(d.B1 * r) * Math.Sin(d.B2 * r) + Math.Cos(d.B1 * r) * Math.Cos(d.B2 * r) * Math.Cos((d.L2 - d.L1) * r)) / r;
+                Assert.InRange(d.LengthDeg, angle - 1e-6, angle + 1e-6);
+                Assert.Equal(string.Format(CultureInfo.InvariantCulture, "{0:0.0}°", Math.Round(angle, 1)), Text(form, "SepBox1"));
                 Ui.Stop();
             });
         }

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -45,18 +43,11 @@ namespace HelioViewer.Tests
         [Fact]
         public void OpenImageOfAJpegWithNoDensityGivesAFiniteDiskDiameter()
         {
-            string folder = Ui.NewFolder();
-            using (var image = new Bitmap(400, 400))
-            using (Graphics g = Graphics.FromImage(image))
-            {
-                g.Clear(Color.Black);
-                g.FillEllipse(Brushes.White, 50, 50, 300, 300);
-                image.Save(folder + "20261215_120000_Ic_flat.jpg", ImageFormat.Jpeg);
-            }
+            string path = Ui.SolarImage(Ui.NewFolder(), "20261215_120000_Ic_flat.jpg", g => { });
             Ui.Run(() =>
             {
                 Form1 form = Ui.Start(Ui.NewFolder());
-                Ui.Answer(folder + "20261215_120000_Ic_flat.jpg");
+                Ui.Answer(path);
                 Ui.Call(form, "openImageToolStripMenuItem_Click");
                 // A radius of 150 pixels at 96 dpi is 2 x 150 / 96 x 25.4 = 79.4 mm.
                 double diameter = double.Parse(Ui.Get<TextBox>(form, "DiamBox").Text, CultureInfo.InvariantCulture);

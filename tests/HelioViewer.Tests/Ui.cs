@@ -78,6 +78,23 @@ namespace HelioViewer.Tests
             finally { keys[(int)Keys.ShiftKey] = 0; }
         }
 
+        /// <summary>
+        /// Saves a bright disk of radius 150 on a 400 x 400 dark sky, with the given marks, as
+        /// JPEG or PNG by the name's extension.
+        /// </summary>
+        public static string SolarImage(string folder, string name, Action<System.Drawing.Graphics> marks)
+        {
+            using (var image = new System.Drawing.Bitmap(400, 400))
+            using (var g = System.Drawing.Graphics.FromImage(image))
+            {
+                g.Clear(System.Drawing.Color.Black);
+                g.FillEllipse(System.Drawing.Brushes.Khaki, 50, 50, 300, 300);
+                marks(g);
+                image.Save(folder + name, name.EndsWith(".jpg") ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return folder + name;
+        }
+
         /// <summary>The drawn disk as PNG bytes, to compare two drawings.</summary>
         public static byte[] Drawn(Form1 form)
         {
