@@ -120,10 +120,11 @@ namespace HelioViewer {
                 string TestImageType = image1Bitmap.PixelFormat.ToString();
 
                 // The test matches any pixel-format name containing an 8, such as
-                // Format8bppIndexed. Indexed bitmaps cannot be drawn on through Graphics, so they
-                // are copied into a 24bpp bitmap.
-                if (image1Bitmap.PixelFormat.ToString().Contains("8")) {
-                    image2Bitmap = new Bitmap(image1Bitmap.Width, image1Bitmap.Height, PixelFormat.Format24bppRgb);
+                // Format8bppIndexed, and Format24bppRgb. Indexed bitmaps cannot be drawn on through
+                // Graphics, and Mono's PictureBox does not draw 24bpp ones, so they are copied into
+                // a 32bpp bitmap.
+                if (image1Bitmap.PixelFormat.ToString().Contains("8") || image1Bitmap.PixelFormat == PixelFormat.Format24bppRgb) {
+                    image2Bitmap = new Bitmap(image1Bitmap.Width, image1Bitmap.Height, PixelFormat.Format32bppArgb);
 
                     // little kludge, load each pixel and get color saved in an Image Object.
                     for (int h = 0; h < image1Bitmap.Width; h++) {

@@ -53,6 +53,8 @@ namespace HelioViewer.Tests
                 double diameter = double.Parse(Ui.Get<TextBox>(form, "DiamBox").Text, CultureInfo.InvariantCulture);
                 Assert.InRange(diameter, 75, 84);
                 Assert.Equal(new DateTime(2026, 12, 15), Ui.Get<DateTimePicker>(form, "datePicker").Value.Date);
+                // Mono's PictureBox draws no 24bpp bitmap, the format libgdiplus gives a JPEG.
+                Assert.NotEqual(System.Drawing.Imaging.PixelFormat.Format24bppRgb, Ui.Get<PictureBox>(form, "pictureBox2").Image.PixelFormat);
                 Ui.Stop();
             });
         }
