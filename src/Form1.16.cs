@@ -20,7 +20,7 @@ namespace HelioViewer
             int year = datePicker.Value.Year;
             int month = datePicker.Value.Month;
             int day = datePicker.Value.Day;
-            // This builds the file name as year, month, day and "srs.txt". Month and day are
+            // This builds the file name as year, month, day and "SRS.txt". Month and day are
             // zero-padded, so month 7 and day 5 become "07" and "05".
             if (month < 10)
             {
@@ -32,11 +32,11 @@ namespace HelioViewer
             }
             if (day < 10)
             {
-                SRS.FileName = SRS.FileName + "0" + Convert.ToString(day) + "srs.txt";
+                SRS.FileName = SRS.FileName + "0" + Convert.ToString(day) + "SRS.txt";
             }
             else
             {
-                SRS.FileName = SRS.FileName + Convert.ToString(day) + "srs.txt";
+                SRS.FileName = SRS.FileName + Convert.ToString(day) + "SRS.txt";
             }
             SRSDate.Year = year;
             SRSDate.Month = month;

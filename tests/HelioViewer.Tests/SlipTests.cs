@@ -17,7 +17,7 @@ namespace HelioViewer.Tests
             // SRS folder. Shown at the report's own time (24:00, B0 about 0), it sits at the centre.
             string folder = Ui.NewFolder();
             Directory.CreateDirectory(folder + "2026");
-            File.WriteAllText(folder + "2026/20260606srs.txt", ":Product: 0606SRS.txt\nI.  Regions with Sunspots.\n"
+            File.WriteAllText(folder + "2026/20260606SRS.txt", ":Product: 0606SRS.txt\nI.  Regions with Sunspots.\n"
                 + "Nmbr Location  Lo  Area  Z   LL   NN Mag Type\n4001 N00E00   123  0010 Axx  01   01 Alpha\nIA. H-alpha Plages\nNone\n");
             File.WriteAllText(folder + "helioviewerdir_v2.txt", "1\n2\n" + folder + "2026/");
             Ui.Run(() =>
