@@ -207,6 +207,11 @@ namespace HelioViewer
         /// </summary>
         private void Othermm_Click(object sender, EventArgs e)
         {
+            if (DiskDiamLabel.Text == "in")
+            {
+                DiskDiamLabel.Text = "mm";
+                DiamBox.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DiskDiameter);
+            }
             DiskDiamLabel.Text = "mm";
             DiamBox.ReadOnly = false;
             DiamBox.TabStop = true;

@@ -284,11 +284,16 @@ namespace HelioViewer
 
         /// <summary>
         /// Switches to a user-typed diameter in inches. The box becomes editable and the handler is
-        /// re-run, so the number already in the box is reread as inches; 100 left over from a
-        /// millimetre setting becomes 100 in.
+        /// re-run, so the number in the box is reread as inches; a millimetre size left in the box
+        /// is first put into it in inches, so the disk keeps its size until a new number is typed.
         /// </summary>
         private void Otherin_Click(object sender, System.EventArgs e)
         {
+            if (DiskDiamLabel.Text == "mm")
+            {
+                DiskDiamLabel.Text = "in";
+                DiamBox.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DiskDiameter / InchTomm);
+            }
             DiskDiamLabel.Text = "in";
             DiamBox.ReadOnly = false;
             DiamBox.TabStop = true;

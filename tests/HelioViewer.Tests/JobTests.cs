@@ -57,8 +57,17 @@ namespace HelioViewer.Tests
             Ui.Run(() =>
             {
                 Form1 form = Ui.Start(Ui.NewFolder());
+                var box = Ui.Get<TextBox>(form, "DiamBox");
+                Ui.Call(form, "N6in_Click");
+                Ui.Call(form, "Othermm_Click");
+                Assert.Equal("152.4", box.Text);
+                // From the default 150 mm the box takes the same size in inches.
+                Ui.Call(form, "N150mm_Click");
+                int width = Ui.Get<PictureBox>(form, "pictureBox1").Image.Width;
                 Ui.Call(form, "Otherin_Click");
-                Ui.Get<TextBox>(form, "DiamBox").Text = "7";
+                Assert.Equal("5.9", box.Text);
+                Assert.Equal(width, Ui.Get<PictureBox>(form, "pictureBox1").Image.Width);
+                box.Text = "7";
                 Assert.Equal(7 * 25.4, Ui.Get<double>(form, "DiskDiameter"), 6);
                 Assert.Equal("in", Ui.Get<Label>(form, "DiskDiamLabel").Text);
                 Assert.Equal((int)(1.25 * 7 * 75), Ui.Get<PictureBox>(form, "pictureBox1").Image.Width);
