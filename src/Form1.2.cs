@@ -661,10 +661,6 @@ namespace HelioViewer
             closeImageToolStripMenuItem.Enabled = false;
             SRSOpen = false;
 
-            // 'l' selects long date format. Any other character selects short format.
-            if (DateFormat[0] == 'l') longDate_Click(sender, e);
-            else shortDate_Click(sender, e);
-
             datePicker.Top = groupBox1.Height / 2 - datePicker.Height / 3;
             datePicker.Left = 30;
             datePicker.Width = 138;
@@ -678,6 +674,10 @@ namespace HelioViewer
             timePicker.Width = 70;
             UTCaption.Top = groupBox1.Height / 2 - timePicker.Height / 3 + 3;
             UTCaption.Left = timePicker.Right + 10;
+            // 'l' selects long date format. Any other character selects short format. Its saved
+            // layout replaces the fixed positions above; the Top values stay.
+            if (DateFormat[0] == 'l') longDate_Click(sender, e);
+            else shortDate_Click(sender, e);
 
             ObservData.Year = datePicker.Value.Year;
             ObservData.Month = datePicker.Value.Month;

@@ -108,6 +108,11 @@ namespace HelioViewer.Tests
                 Assert.Equal(140, date.Width);
                 Ui.Call(form, "shortDate_Click");
                 Ui.Stop();
+
+                form = Ui.Start(folder);
+                date = Ui.Get<DateTimePicker>(form, "datePicker");
+                Assert.Equal(new[] { 60, 80, 185 }, new[] { date.Left, date.Width, Ui.Get<DateTimePicker>(form, "timePicker").Left });
+                Ui.Stop();
             });
             Assert.Equal("short", Ui.Setting(folder, 6));
             Assert.Equal("60 80 185 67 258 19", Ui.Setting(folder, 7));
