@@ -27,12 +27,12 @@ namespace HelioViewer
             // 
             this.aboutLabel.Location = new System.Drawing.Point(12, 12);
             this.aboutLabel.Name = "aboutLabel";
-            this.aboutLabel.Size = new System.Drawing.Size(300, 50);
+            this.aboutLabel.Size = new System.Drawing.Size(300, 80);
             this.aboutLabel.Text = "HelioViewer\n\nThe Sun's position and orientation, and sunspot measurements, for solar observers.";
             // 
             // closeButton
             // 
-            this.closeButton.Location = new System.Drawing.Point(237, 70);
+            this.closeButton.Location = new System.Drawing.Point(237, 100);
             this.closeButton.Name = "closeButton";
             this.closeButton.Size = new System.Drawing.Size(75, 24);
             this.closeButton.Text = "Close";
@@ -40,7 +40,7 @@ namespace HelioViewer
             // 
             // AboutForm
             // 
-            this.ClientSize = new System.Drawing.Size(324, 106);
+            this.ClientSize = new System.Drawing.Size(324, 136);
             this.Controls.Add(this.aboutLabel);
             this.Controls.Add(this.closeButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
