@@ -69,12 +69,12 @@ namespace HelioViewer {
                 Graphics graphic = Graphics.FromImage(thumbnail);
                 graphic.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 
+                // The file is read into memory, so it is not held open and Save can write over it.
                 if (ImageResize == 1) {
-                    image1Bitmap = (Bitmap)System.Drawing.Image.FromFile(openFileDialog2.FileName);
+                    image1Bitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog2.FileName)));
                 }
                 else {
-                    // Image.FromFile keeps the file open for as long as this bitmap lives.
-                    image0Bitmap = (Bitmap)System.Drawing.Image.FromFile(openFileDialog2.FileName);
+                    image0Bitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog2.FileName)));
                     // Integer division drops remainders: a 1001 x 801 image at ImageResize 2
                     // becomes 500 x 400. ImageResize must not be 0.
                     image1Bitmap = new Bitmap(image0Bitmap.Width / ImageResize, image0Bitmap.Height / ImageResize);
@@ -175,7 +175,7 @@ namespace HelioViewer {
                 bool dbFlag = false;
                 pjmdrawing = false;
                 // VLSA
-                if ((fileName.Substring(0, 1) == "d" && fileName.Length == 11) || (fileName.Substring(0, 1) == "d" && fileName.Length == 16))  {
+                if (((fileName.Substring(0, 1) == "d" && fileName.Length == 11) || (fileName.Substring(0, 1) == "d" && fileName.Length == 16)) && fileName.Substring(1, 6).All(char.IsDigit))  {
                     pjmdrawing = true;
                     dbFlag = true;
 
@@ -202,7 +202,7 @@ namespace HelioViewer {
 
                     ObservData.Month = Convert.ToInt16(fileName.Substring(3, 2));
                     ObservData.Day = Convert.ToInt16(fileName.Substring(5, 2));
-                    // Non-digit fields make Convert.ToInt16 throw, and an impossible month or day
+                    // The fields are digits, as the test above asks, but an impossible month or day
                     // makes this constructor throw.
                     datePicker.Value = new System.DateTime(ObservData.Year, ObservData.Month, ObservData.Day);
 
@@ -212,7 +212,7 @@ namespace HelioViewer {
                     ObservData.Sec = 0;
                     timePicker.Value = new System.DateTime(ObservData.Year, ObservData.Month, ObservData.Day, ObservData.Hour, ObservData.Min, ObservData.Sec);
                 }
-                else if (fileName.Substring(0, 2) == "dr") {
+                else if (fileName.Substring(0, 2) == "dr" && fileName.Length >= 8 && fileName.Substring(2, 6).All(char.IsDigit)) {
                     dbFlag = true;
                     DiskOrientation2_Click(sender, e);
                     Flip = -1;
@@ -238,7 +238,7 @@ namespace HelioViewer {
                     ObservData.Sec = 0;
                     timePicker.Value = new System.DateTime(ObservData.Year, ObservData.Month, ObservData.Day, ObservData.Hour, ObservData.Min, ObservData.Sec);
                 }
-                else if (fileName.Contains("loc")) {
+                else if (fileName.Contains("loc") && fileName.Length >= 13 && fileName.Substring(5, 8).All(char.IsDigit)) {
                     dbFlag = true;
                     DiskOrientation2_Click(sender, e);
                     Flip = -1;
@@ -361,7 +361,7 @@ namespace HelioViewer {
                     timePicker.Value = new System.DateTime(ObservData.Year, ObservData.Month, ObservData.Day, ObservData.Hour, ObservData.Min, ObservData.Sec);
                 }
                 // GONG
-                else if (fileName.Contains("boul")) {
+                else if (fileName.Contains("boul") && fileName.Length >= 22 && fileName.Substring(14, 8).All(char.IsDigit)) {
                     dbFlag = true;
                     DiskOrientation2_Click(sender, e);
                     Flip = -1;

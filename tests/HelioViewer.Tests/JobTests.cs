@@ -238,6 +238,14 @@ namespace HelioViewer.Tests
                 Ui.Call(form, "closeImageToolStripMenuItem_Click");
                 Assert.False(picture.Visible);
                 Assert.True(Ui.Get<PictureBox>(form, "pictureBox1").Visible);
+
+                // Ordinary names that only start with a d or hold "loc" carry no date.
+                foreach (string name in new[] { "desktop.png", "blocks.png" })
+                {
+                    Ui.Answer(Ui.SolarImage(folder, name, g => { }));
+                    Ui.Call(form, "openImageToolStripMenuItem_Click");
+                    Assert.True(picture.Visible);
+                }
                 Ui.Stop();
             });
         }
