@@ -621,9 +621,11 @@ namespace HelioViewer
                             // 12.767, so c ≈ -0.432.
                             double b = a * 25.38 / 27.2753;
                             double c = b - 360.0 / 27.2753;
-                            julianOld = Heliofunctions.JulianDate(YearOld, MonthOld, DayOld, HourOld, MinOld, SecOld);
                             julianNew = Heliofunctions.JulianDate(ObservData.Year, ObservData.Month, ObservData.Day,
                                 ObservData.Hour, ObservData.Min, ObservData.Sec);
+                            // The date and time handlers have already moved the spot to this time,
+                            // and the observer's place changes no time, so no shift is added here.
+                            julianOld = julianNew;
 
                             // The longitude is advanced only when AdjustTime is false. The shift
                             // is added to the stored SunspotCoord.Long, not to a copy.
@@ -935,9 +937,11 @@ namespace HelioViewer
                                 Math.Sin(SunspotCoord.Lat * Math.PI / 180.0);
                             double b = a * 25.38 / 27.2753;
                             double c = b - 360.0 / 27.2753;
-                            julianOld = Heliofunctions.JulianDate(YearOld, MonthOld, DayOld, HourOld, MinOld, SecOld);
                             julianNew = Heliofunctions.JulianDate(ObservData.Year, ObservData.Month, ObservData.Day,
                                 ObservData.Hour, ObservData.Min, ObservData.Sec);
+                            // The date and time handlers have already moved the spot to this time,
+                            // and the observer's place changes no time, so no shift is added here.
+                            julianOld = julianNew;
 
                             if (!AdjustTime)
                             {

@@ -133,6 +133,14 @@ namespace HelioViewer.Tests
                 Assert.Equal(longitude, Text(form, "LongBox1"));
                 // A day of rotation carries the spot towards the west limb, on the left.
                 Assert.InRange(Ui.Get<RotationType>(form, "Rotation").XCoordCarr, -45, -31);
+
+                // Differential tracking moves the spot with the date, not with the observer.
+                Ui.Call(form, "carringtonToolStripMenuItem_Click");
+                Ui.Call(form, "differentialToolStripMenuItem_Click");
+                date.Value = new DateTime(2026, 12, 17);
+                double moved = Ui.Get<SunspotCoordType>(form, "SunspotCoord").Long;
+                Ui.Get<TextBox>(form, "ObserverLatBox").Text = "51,5";
+                Assert.Equal(moved, Ui.Get<SunspotCoordType>(form, "SunspotCoord").Long);
                 Ui.Stop();
             });
         }
