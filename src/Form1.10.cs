@@ -734,6 +734,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 				// way the drag went. No box is added if Shift is held at release.
 				Rect.Location = new Point(Math.Min(RectStartPoint.X, tempEndPoint.X), Math.Min(RectStartPoint.Y, tempEndPoint.Y));
 				Rect.Size = new Size(Math.Abs(RectStartPoint.X - tempEndPoint.X), Math.Abs(RectStartPoint.Y - tempEndPoint.Y));
+				// A drag may end outside the picture, so the box is cut to the image.
+				Rect.Intersect(new Rectangle(Point.Empty, image1Bitmap.Size));
 				// RectF needs a free slot at countRect. This file only ever increases countRect;
 				// deletions leave their slots in place.
 				RectF[countRect] = Rect;

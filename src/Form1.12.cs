@@ -1192,7 +1192,9 @@ namespace HelioViewer
             // CheckFileExists is false so that a name that does not exist yet can be typed.
             openFileDialog1.CheckFileExists = false;
 
-            openFileDialog1.ShowDialog();
+            // Cancel leaves the previous logfile settings and files as they were.
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
 
             LogFileOpen = true;
 

@@ -389,10 +389,9 @@ namespace HelioViewer
                                     L0 = Convert.ToDouble(tempsplit[11]);
                                 }
 
-				                // A line counts as a data row only if every character is a digit,
-				                // '.', '-' or a space. An empty line also passes, and its
-				                // Substring calls then throw.
-				                bool IsaCharacter = true;
+				                // A line counts as a data row only if it is not blank and every
+				                // character is a digit, '.', '-' or a space.
+				                bool IsaCharacter = readText.Trim() != "";
 				                for (int j = 0; j < readText.Length; j++)
 				                {
 				                	char Character = readText[j];

@@ -167,6 +167,10 @@ namespace HelioViewer.Tests
             Ui.Run(() =>
             {
                 Form1 form = Ui.Start(folder);
+                Ui.Answer(button: "Cancel");
+                Ui.Call(form, "newLogfileToolStripMenuItem_Click");
+                Assert.False(Ui.Get<ToolStripMenuItem>(form, "addToLogfileToolStripMenuItem").Enabled);
+                Assert.Empty(Directory.GetFiles(folder, "*Logfile*"));
                 Ui.Answer(folder + "log.txt");
                 Ui.Call(form, "newLogfileToolStripMenuItem_Click");
                 Ui.Get<TextBox>(form, "XCoordBox").Text = "10";
@@ -283,6 +287,10 @@ namespace HelioViewer.Tests
                 Ui.Call(form, "pictureBox2_MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 80, 90, 0));
                 Ui.Call(form, "pictureBox2_MouseUp", new MouseEventArgs(MouseButtons.Right, 1, 100, 110, 0));
                 Assert.InRange(int.Parse(Text(form, "AreaBox1")), area / 2 - 10, area / 2 + 10);
+                // A second box, dragged out past the image's corner, adds the green mark.
+                Ui.Call(form, "pictureBox2_MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 100, 90, 0));
+                Ui.Call(form, "pictureBox2_MouseUp", new MouseEventArgs(MouseButtons.Right, 1, 250, 250, 0));
+                Assert.InRange(int.Parse(Text(form, "AreaBox1")), area - 10, area + 10);
                 Ui.Shift(() => Ui.Call(form, "pictureBox2_MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 90, 100, 0)));
                 Assert.Equal(0, Ui.Get<RectangleF[]>(form, "RectF")[0].Width);
                 Ui.Stop();
@@ -298,6 +306,7 @@ namespace HelioViewer.Tests
             {
                 "Sunspot groups",
                 "a b c d e f g h i j L0 230.5",
+                "",
                 " 01    12.0" + new string(' ', 10) + " 250.0" + new string(' ', 9) + "   120",
             });
             File.WriteAllLines(folder + "20261215_120000_table.txt", new[]

@@ -144,9 +144,10 @@ namespace HelioViewer.Tests
         /// <summary>
         /// Answers the next dialog or message box that opens on the form thread: types the name,
         /// if one is given, into the file dialog's name box and presses its Open, Save or OK
-        /// button. Call it on the form thread just before the handler that opens the dialog.
+        /// button, or the named one. Call it on the form thread just before the handler that
+        /// opens the dialog.
         /// </summary>
-        public static void Answer(string fileName = null)
+        public static void Answer(string fileName = null, string button = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -163,7 +164,7 @@ namespace HelioViewer.Tests
                     foreach (Control c in Controls(dialog))
                     {
                         if (fileName != null && c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = fileName;
-                        if (c is Button && (c.Text == "OK" || c.Text == "&Open" || c.Text == "&Save" || c.Text == "Open" || c.Text == "Save")) ok = (Button)c;
+                        if (c is Button && (c.Text == button || button == null && (c.Text == "OK" || c.Text == "&Open" || c.Text == "&Save" || c.Text == "Open" || c.Text == "Save"))) ok = (Button)c;
                     }
                     ok.PerformClick();
                     return;
