@@ -140,7 +140,7 @@ namespace HelioViewer
                         mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
 
 
-                        if (mu != 90 || mu != -90)
+                        if (mu != 90 && mu != -90)
                         {
                             // d1 and d2 are the sine and cosine of that point's longitude offset
                             // from L1, and the quadrant is resolved the same way as the bearing.
@@ -262,7 +262,7 @@ namespace HelioViewer
                         mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
 
 
-                        if (mu != 90 || mu != -90)
+                        if (mu != 90 && mu != -90)
                         {
                             d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
@@ -491,7 +491,7 @@ namespace HelioViewer
                         mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
 
 
-                        if (mu != 90 || mu != -90)
+                        if (mu != 90 && mu != -90)
                         {
                             d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
@@ -630,7 +630,7 @@ namespace HelioViewer
                         mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
 
 
-                        if (mu != 90 || mu != -90)
+                        if (mu != 90 && mu != -90)
                         {
                             d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 

@@ -438,7 +438,7 @@ namespace HelioViewer
                 string CMStr = "P";
 
                 var sz = TextRenderer.MeasureText(CMStr, new Font("Microsoft Sans Serif", 9));
-                XPPos = (int)((double)(Image.Height) * 0.5 + Mirror * Image.Height * 0.41 * Math.Sin(ImageP * Math.PI / 180.0) + 3 + sz.Width * Math.Sin(ImageP * Math.PI / 180.0));
+                XPPos = (int)((double)(Image.Width) * 0.5 + Mirror * Image.Width * 0.41 * Math.Sin(ImageP * Math.PI / 180.0) + 3 + sz.Width * Math.Sin(ImageP * Math.PI / 180.0));
 
                 if (Flip == 1)
                 {
