@@ -106,7 +106,7 @@ namespace HelioViewer {
                 Cursor = Cursors.Default;
 
                 string fil1 = fNa[fNa.Length - 1];
-                Form.ActiveForm.Text = "Helio Viewer " + fileName;
+                Text = "Helio Viewer " + fileName;
 
                 pictureBox2.Left = 0;
                 pictureBox2.Top = 0;
@@ -738,12 +738,12 @@ namespace HelioViewer {
                 // written beside the loaded image.
                 Directory.SetCurrentDirectory(filePath);
 
-                // Assumes the last four characters are the extension, such as ".png". The rest of
-                // the name is kept.
-                string fileNam = fileName.Substring(0, fileName.Length - 4) + ".bmp";
-                string fileNamp = fileName.Substring(0, fileName.Length - 4) + ".png";
-                string fileNamj = fileName.Substring(0, fileName.Length - 4) + ".jpg";
-                string fileEx = fileName.Substring(fileName.Length - 4);
+                // The extension, such as ".png" or ".jpeg", is replaced. The rest of the name is
+                // kept.
+                string fileNam = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".bmp";
+                string fileNamp = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".png";
+                string fileNamj = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".jpg";
+                string fileEx = System.IO.Path.GetExtension(fileName);
 
                 if (fileEx == ".bmp") {
                     if (pictureBox1.Visible) {
@@ -788,9 +788,8 @@ namespace HelioViewer {
             sf.FilterIndex = imageFileType;
             sf.Title = "Save Image";
             if (fileName != "") {
-                // Drops the last four characters so the dialog suggests the name without its
-                // extension.
-                sf.FileName = fileName.Substring(0, fileName.Length - 4);
+                // Drops the extension so the dialog suggests the name without it.
+                sf.FileName = System.IO.Path.GetFileNameWithoutExtension(fileName);
             }
             DialogResult result = sf.ShowDialog();
             // If a file is chosen, write the image to it.
