@@ -312,6 +312,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 				SolidBrush myBrush = new SolidBrush(Color.Blue);
 				g.SmoothingMode = SmoothingMode.AntiAlias;
 				myBrush.Dispose();
+				g.Dispose();
 			}
 			if(R2 <= DiskDiameter)
 			{
@@ -911,6 +912,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 					AreaBox3.ForeColor = Color.FromArgb(0, 0, 0);
 				}
 				pictureBox2.Invalidate();
+				mypen.Dispose();
 			}
 		}
 
@@ -921,6 +923,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 			Pen mypen = new Pen(Color.Blue);
 			// Draws every slot of RectF, so zeroed boxes are drawn as degenerate rectangles.
 			e.Graphics.DrawRectangles(mypen, RectF);
+			mypen.Dispose();
 		}
 	}
 	// ---------------------------------------------------------

@@ -332,6 +332,8 @@ namespace HelioViewer
 
 
                     }
+                    g.Dispose();
+                    newPen.Dispose();
 
 
                 }
@@ -358,6 +360,8 @@ namespace HelioViewer
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
                 g.DrawCurve(newPen, _ap);
+                g.Dispose();
+                newPen.Dispose();
 
 
 
@@ -555,6 +559,7 @@ namespace HelioViewer
 
 
                         brush.Dispose();
+                        gggg.Dispose();
 
 
 
@@ -695,6 +700,8 @@ namespace HelioViewer
 
 
                     }
+                    gd.Dispose();
+                    newPen.Dispose();
 
 
                 }    
@@ -730,6 +737,8 @@ namespace HelioViewer
                 gddd.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
                 gddd.DrawCurve(newPen, _ap);
+                gddd.Dispose();
+                newPen.Dispose();
 
 
 
@@ -1021,6 +1030,8 @@ namespace HelioViewer
 
 
                     }
+                    gg.Dispose();
+                    newPen.Dispose();
 
 
                 }    
@@ -1047,6 +1058,8 @@ namespace HelioViewer
                 Graphics g = Graphics.FromImage(Image);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 g.DrawCurve(newPen, _ap);
+                g.Dispose();
+                newPen.Dispose();
 
 
 

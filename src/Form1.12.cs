@@ -814,6 +814,7 @@ namespace HelioViewer
                         g3.SmoothingMode = SmoothingMode.AntiAlias;
                         g3.FillEllipse(myBrush, (float)X1 - c, (float)Y1 - c, 5, 5);
                         myBrush.Dispose();
+                        g3.Dispose();
 
                         // Evaluate spot separation, angle bearing, heliographic coordinates
 
@@ -907,6 +908,8 @@ namespace HelioViewer
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         g.DrawCurve(bluePen, curvePoints);
                     }
+                    g.Dispose();
+                    bluePen.Dispose();
                 }
             }
             else
@@ -939,6 +942,8 @@ namespace HelioViewer
                 System.Drawing.PointF[] curvePoints = { startPoint, endPoint };
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 g.DrawCurve(redPen, curvePoints);
+                g.Dispose();
+                redPen.Dispose();
 
             } // endif // not sunspot calculations
 

@@ -68,6 +68,8 @@ namespace HelioViewer {
 
                 Graphics graphic = Graphics.FromImage(thumbnail);
                 graphic.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                graphic.Dispose();
+                thumbnail.Dispose();
 
                 // The file is read into memory, so it is not held open and Save can write over it.
                 if (ImageResize == 1) {
@@ -804,20 +806,24 @@ namespace HelioViewer {
                     if (pictureBox1.Visible) {
                         Bitmap b1 = new Bitmap(pictureBox1.Image);
                         b1.Save(fs, ImageFormat.Bmp);
+                        b1.Dispose();
                     }
                     if (pictureBox2.Visible) {
                         Bitmap b3 = new Bitmap(pictureBox2.Image);
                         b3.Save(fs, ImageFormat.Bmp);
+                        b3.Dispose();
                     }
                 }
                 else if (ext == ".png") {
                     if (pictureBox1.Visible) {
                         Bitmap b2 = new Bitmap(pictureBox1.Image);
                         b2.Save(fs, ImageFormat.Png);
+                        b2.Dispose();
                     }
                     if (pictureBox2.Visible) {
                         Bitmap b4 = new Bitmap(pictureBox2.Image);
                         b4.Save(fs, ImageFormat.Png);
+                        b4.Dispose();
                     }
                 }
                 else {

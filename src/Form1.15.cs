@@ -47,6 +47,8 @@ namespace HelioViewer
 		                T.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;  
 		                T.DrawLine(BluePen, x, y, x2, y2);
 		            }
+		            T.Dispose();
+		            BluePen.Dispose();
 		            pictureBox2.Image = (Image) image2Bitmap;
 	            }
 	            else
@@ -181,6 +183,8 @@ namespace HelioViewer
                     T.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;  
                     T.DrawLine(BluePen, x, y, x2, y2);
                 }
+                T.Dispose();
+                BluePen.Dispose();
                 // Points are drawn after the circle here, so the red marks sit on top of the blue
                 // line.
                 if(pointsChecked)
@@ -629,7 +633,8 @@ namespace HelioViewer
 						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
 				        }
 			        }
-
+			        format.Dispose();
+			        s1Brush.Dispose();
 		        }
 
 		        if(SRSFileNameLabel.Checked)
@@ -648,6 +653,7 @@ namespace HelioViewer
 			        SolidBrush s1Brush = new SolidBrush(Color.FromName(SRS.Colour1));
 			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
 		        }
+		        mg1.Dispose();
 		        pictureBox1.Image = (Image) Image;
 	        }
 	        else if(SRS.NGroups > 0 && SolarRegionSummary1.Checked == true && pictureBox2.Visible == true)
@@ -716,7 +722,8 @@ namespace HelioViewer
 						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
 				        }
 			        }
-
+			        format.Dispose();
+			        s1Brush.Dispose();
 		        }
 
 		        if(SRSFileNameLabel2.Checked)
@@ -734,6 +741,7 @@ namespace HelioViewer
 			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
 		        }
 
+		        mg1.Dispose();
 		        pictureBox2.Image = (Image) image2Bitmap;
             }
       }

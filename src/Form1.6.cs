@@ -521,7 +521,9 @@ namespace HelioViewer
 					// height.
 					float X = (float)(XSunspotPos + R - 0.5);
 					float Y = (float)(YSunspotPos - R + 0.5) - (float)(size.Height) / 2;
-					g.DrawString(SpotLabel, new Font("Microsoft Sans Serif", 9f), Brushes.Black, new PointF(X, Y), strFormat);
+					using (Font font = new Font("Microsoft Sans Serif", 9f))
+						g.DrawString(SpotLabel, font, Brushes.Black, new PointF(X, Y), strFormat);
+					strFormat.Dispose();
 				}
 			}
 
@@ -553,9 +555,12 @@ namespace HelioViewer
 					Size size = TextRenderer.MeasureText(SpotLabel, Font);
 					float X = (float)(XSunspotPos + R - 0.5);
 					float Y = (float)(YSunspotPos - R + 0.5) - size.Height / 2;
-					g.DrawString(SpotLabel, new Font("Microsoft Sans Serif", 9f), Brushes.Black, new PointF(X, Y), strFormat);
+					using (Font font = new Font("Microsoft Sans Serif", 9f))
+						g.DrawString(SpotLabel, font, Brushes.Black, new PointF(X, Y), strFormat);
+					strFormat.Dispose();
 				}
 			}
+			g.Dispose();
 		}
 
 		private void DisplaySunspot1()
@@ -576,6 +581,7 @@ namespace HelioViewer
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.FillEllipse(brush, (float)X - R, (float)Y - R, 5, 5);
 			brush.Dispose();
+			g.Dispose();
 			pictureBox2.Image = image2Bitmap;
 		}
 

@@ -286,6 +286,7 @@ namespace HelioViewer
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawString(WDirection, new Font("Microsoft Sans Serif", 9), Brushes.Black,
                     new PointF(XP, YP), format);
+                myPen2.Dispose();
             }
 
             if(Equator == true)
@@ -695,6 +696,8 @@ namespace HelioViewer
                 }
             
                 
+            gr.Dispose();
+            myPen.Dispose();
            }
         }
     }

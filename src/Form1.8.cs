@@ -551,6 +551,8 @@ namespace HelioViewer
                     }
                 }
             }
+            formGraphics.Dispose();
+            RGNPen.Dispose();
             // The overlay is shown in pictureBox2, and image1Bitmap is left as it was.
             pictureBox2.Image = image2Bitmap;
         }
