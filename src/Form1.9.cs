@@ -607,8 +607,8 @@ namespace HelioViewer
                             }
                         }
 
-                        // Moves the spot by differential rotation between the earlier time
-                        // (YearOld…) and the current observation time.
+                        // Projects the spot that the date and time handlers move by differential
+                        // rotation. The observer's place changes no time, so its shift is zero.
                         if (Rotation.Differential && SunspotCoord.Rho != -999.0)
                         {
                             diamseccorr = (HelioParams.DiamMin + HelioParams.DiamSec / 60.0) / 60.0;
@@ -627,8 +627,7 @@ namespace HelioViewer
                             // and the observer's place changes no time, so no shift is added here.
                             julianOld = julianNew;
 
-                            // The longitude is advanced only when AdjustTime is false. The shift
-                            // is added to the stored SunspotCoord.Long, not to a copy.
+                            // The shift, zero here, is added to the stored SunspotCoord.Long.
                             if (!AdjustTime)
                             {
                                 SunspotCoord.Long = SunspotCoord.Long + c * (julianNew - julianOld);
@@ -929,7 +928,7 @@ namespace HelioViewer
                         }
 
                         // Differential tracking as in ObserverLatBox_TextChanged: the spot
-                        // longitude is shifted by c per elapsed day, wrapped once, then projected.
+                        // longitude is wrapped once, then projected.
                         if (Rotation.Differential && SunspotCoord.Rho != -999.0)
                         {
                             diamseccorr = (HelioParams.DiamMin + HelioParams.DiamSec / 60.0) / 60.0;

@@ -156,9 +156,6 @@ namespace HelioViewer.Tests
                 {
                     if (dialog is Form1 || dialog is IntroForm || dialog is AboutForm || !dialog.Visible) continue;
                     timer.Stop();
-                    // Mono's Form.ActiveForm asks the window manager, which makes the owner active
-                    // again a moment after the dialog closes (Windows at once): wait for that.
-                    dialog.HandleDestroyed += (s2, e2) => { for (int i = 0; i < 100 && Form.ActiveForm == null; i++) Thread.Sleep(20); };
                     if (dialog.GetType().Name == "MessageBoxForm") Message = Get<string>(dialog, "msgbox_text");
                     Button ok = null;
                     foreach (Control c in Controls(dialog))
