@@ -154,8 +154,8 @@ namespace HelioViewer
                 // they act as signs that mirror x and y. cosc scales only the centre term of the
                 // tick's starting point, which moves it slightly inward. For example, a height of
                 // 500 gives 249.75 instead of 250.
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 + (double)(Mirror) * Image.Width * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 * cosc - (double)(Flip) * Image.Height * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 + (double)(Mirror) * Image.Width * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 * cosc - (double)(Flip) * Image.Height * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
 
                 if (Flip == -1)
                 {
@@ -163,8 +163,8 @@ namespace HelioViewer
                 }
                 //Bump a bit to compensate for half pixel issues when the window is odd
                 System.Drawing.Point pt = new System.Drawing.Point(XP, YP);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 + (double)(Mirror) * Image.Width * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 - (double)(Flip) * Image.Height * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 + (double)(Mirror) * Image.Width * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 - (double)(Flip) * Image.Height * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Flip == -1)
                 {
                     YP++;
@@ -178,8 +178,8 @@ namespace HelioViewer
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 // With only two points, DrawCurve draws a straight segment.
                 gr1.DrawCurve(myPen2, curvePoints);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 + (double)(Mirror) * Image.Width * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 - (double)(Flip) * Image.Height * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 + (double)(Mirror) * Image.Width * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 - (double)(Flip) * Image.Height * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Flip == -1)
                 {
                     YP++;
@@ -191,19 +191,19 @@ namespace HelioViewer
 
                 // E is the N construction turned by 90 degrees: sine and cosine swap and the y
                 // sign flips. The S and W points below are the negatives of N and E.
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 * cosc + (double)(Mirror) * Image.Width * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 + (double)(Flip) * Image.Height * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 * cosc + (double)(Mirror) * Image.Width * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 + (double)(Flip) * Image.Height * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == 1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
                 pt = new System.Drawing.Point(XP, YP);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 + (double)(Mirror) * Image.Width * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 + (double)(Mirror) * Image.Width * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == 1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 + (double)(Flip) * Image.Height * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 + (double)(Flip) * Image.Height * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 pt2 = new System.Drawing.Point(XP, YP);
                 System.Drawing.Point[] curvePoints1 =
                     {
@@ -212,26 +212,26 @@ namespace HelioViewer
                     };
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawCurve(myPen2, curvePoints1);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 + (double)(Mirror) * Image.Width * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 + (double)(Mirror) * Image.Width * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == 1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 + (double)(Flip) * Image.Height * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 + (double)(Flip) * Image.Height * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 sz = TextRenderer.MeasureText(EDirection, new Font("Microsoft Sans Serif", 9));
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawString(EDirection, new Font("Microsoft Sans Serif", 9), Brushes.Black,
                     new PointF(XP, YP), format);
 
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 - (double)(Mirror) * Image.Width * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 * cosc + (double)(Flip) * Image.Height * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 - (double)(Mirror) * Image.Width * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 * cosc + (double)(Flip) * Image.Height * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Flip == 1)
                 {
                     YP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
                 pt = new System.Drawing.Point(XP, YP);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 - (double)(Mirror) * Image.Width * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 + (double)(Flip) * Image.Height * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 - (double)(Mirror) * Image.Width * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 + (double)(Flip) * Image.Height * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Flip == 1)
                 {
                     YP++;
@@ -244,8 +244,8 @@ namespace HelioViewer
                     };
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawCurve(myPen2, curvePoints2);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 - (double)(Mirror) * Image.Width * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 + (double)(Flip) * Image.Height * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 - (double)(Mirror) * Image.Width * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 + (double)(Flip) * Image.Height * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Flip == 1)
                 {
                     YP++;
@@ -255,19 +255,19 @@ namespace HelioViewer
                 gr1.DrawString(SDirection, new Font("Microsoft Sans Serif", 9), Brushes.Black,
                     new PointF(XP, YP), format);
 
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 * cosc - (double)(Mirror) * Image.Width * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 * cosc - (double)(Mirror) * Image.Width * 0.4 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == -1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 - (double)(Flip) * Image.Height * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 - (double)(Flip) * Image.Height * 0.4 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 pt = new System.Drawing.Point(XP, YP);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 - (double)(Mirror) * Image.Width * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 - (double)(Mirror) * Image.Width * 0.42 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == -1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 - (double)(Flip) * Image.Height * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 - (double)(Flip) * Image.Height * 0.42 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 pt2 = new System.Drawing.Point(XP, YP);
                 System.Drawing.Point[] curvePoints3 =
                     {
@@ -276,12 +276,12 @@ namespace HelioViewer
                     };
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawCurve(myPen2, curvePoints3);
-                XP = (int)Math.Floor((double)(Image.Width) * 0.5 - (double)(Mirror) * Image.Width * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                XP = (int)Math.Floor(Image.Width * 0.5 - (double)(Mirror) * Image.Width * 0.435 * Math.Cos((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 if (Mirror == -1)
                 {
                     XP++;
                 }//Bump a bit to compensate for half pixel issues when the window is odd
-                YP = (int)Math.Floor((double)(Image.Height) * 0.5 - (double)(Flip) * Image.Height * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
+                YP = (int)Math.Floor(Image.Height * 0.5 - (double)(Flip) * Image.Height * 0.435 * Math.Sin((ImageP - HelioParams.P) * Math.PI / 180f) + 0.5);
                 sz = TextRenderer.MeasureText(WDirection, new Font("Microsoft Sans Serif", 9));
                 gr1.SmoothingMode = SmoothingMode.HighQuality;
                 gr1.DrawString(WDirection, new Font("Microsoft Sans Serif", 9), Brushes.Black,
@@ -365,8 +365,8 @@ namespace HelioViewer
                         // The label sits just outside the line, at 0.405 instead of 0.4. It is
                         // pushed by half the text height along the cosine of its position angle,
                         // so it clears the line above and below the disk centre.
-                        EqMa = (int)((double)(Image.Width) * 0.5 + Mirror * EqMaxX * Math.Sin((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Width * 0.405);
-                        YP = (int)((double)(Image.Height) * 0.5 - Flip * (double)EqMaxX * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Height * 0.405 - Flip * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * ((System.Convert.ToDouble(sz.Height) / 2)));
+                        EqMa = (int)(Image.Width * 0.5 + Mirror * EqMaxX * Math.Sin((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Width * 0.405);
+                        YP = (int)(Image.Height * 0.5 - Flip * (double)EqMaxX * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Height * 0.405 - Flip * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * ((System.Convert.ToDouble(sz.Height) / 2)));
                         gr1.SmoothingMode = SmoothingMode.HighQuality;
                         // Adding half the text width to a centred string puts the text's left edge
                         // at the line's end.
@@ -439,7 +439,7 @@ namespace HelioViewer
                 string CMStr = "P";
 
                 var sz = TextRenderer.MeasureText(CMStr, new Font("Microsoft Sans Serif", 9));
-                XPPos = (int)((double)(Image.Width) * 0.5 + Mirror * Image.Width * 0.41 * Math.Sin(ImageP * Math.PI / 180.0) + 3 + sz.Width * Math.Sin(ImageP * Math.PI / 180.0));
+                XPPos = (int)(Image.Width * 0.5 + Mirror * Image.Width * 0.41 * Math.Sin(ImageP * Math.PI / 180.0) + 3 + sz.Width * Math.Sin(ImageP * Math.PI / 180.0));
 
                 if (Flip == 1)
                 {
@@ -589,8 +589,8 @@ namespace HelioViewer
                             EqStr = SpacingAngle.ToString() + deg;
                             var sz = TextRenderer.MeasureText(EqStr, new Font("Microsoft Sans Serif", 9));
 
-                            EqMa = (int)((double)(Image.Width) * 0.5 + Mirror * EqMaxX * Math.Sin((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Width * 0.405);
-                            YP = (int)((double)(Image.Height) * 0.5 - Flip * (double)EqMaxX * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Height * 0.405 - Flip * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * (System.Convert.ToDouble(sz.Height) / 2));
+                            EqMa = (int)(Image.Width * 0.5 + Mirror * EqMaxX * Math.Sin((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Width * 0.405);
+                            YP = (int)(Image.Height * 0.5 - Flip * (double)EqMaxX * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * Image.Height * 0.405 - Flip * Math.Cos((EqMaxY + ImageP) * Math.PI / 180.0) * (System.Convert.ToDouble(sz.Height) / 2));
                             gr1.SmoothingMode = SmoothingMode.HighQuality;
                             gr1.DrawString(EqStr, new Font("Microsoft Sans Serif", 9), Brushes.Black, new PointF((float)(EqMa + sz.Width / 2), YP), format);
 

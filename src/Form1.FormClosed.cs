@@ -948,7 +948,7 @@ namespace HelioViewer
             } // endif // not sunspot calculations
 
             // The marked copy is shown in pictureBox2, and the unmarked picture is hidden.
-            pictureBox2.Image = (Bitmap)image2Bitmap;
+            pictureBox2.Image = image2Bitmap;
             pictureBox2.Visible = true;
             pictureBox1.Visible = false;
 

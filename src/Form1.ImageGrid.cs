@@ -109,7 +109,7 @@ namespace HelioViewer
                 SizeF MyNorthSize = TextRenderer.MeasureText(NN, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(NN, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                    new PointF((int)X1, (int)Y1), StringFormat0);
+                    new PointF(X1, Y1), StringFormat0);
                 // E is 90° from N. At zero rotation with Mirror = 1 it sits right of centre, so
                 // the nudge applies when Mirror = 1.
                 X1 = (int)Math.Floor(dInput.X0 + Mirror*dInput.R * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
@@ -129,7 +129,7 @@ namespace HelioViewer
                 MyNorthSize = TextRenderer.MeasureText(EE, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(EE, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                    new PointF((int)X1, (int)Y1), StringFormat0);
+                    new PointF(X1, Y1), StringFormat0);
                 // S is opposite N, so its nudge applies when Flip = 1.
                 X1 = (int)Math.Floor(dInput.X0 - Mirror*dInput.R * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 + Flip*dInput.R * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
@@ -148,7 +148,7 @@ namespace HelioViewer
                 MyNorthSize = TextRenderer.MeasureText(SS, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(SS, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                    new PointF((int)X1, (int)Y1), StringFormat0);
+                    new PointF(X1, Y1), StringFormat0);
                 // W is opposite E, so its nudge applies when Mirror = -1.
                 X1 = (int)Math.Floor(dInput.X0 - Mirror*dInput.R * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 - Flip*dInput.R * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
@@ -167,7 +167,7 @@ namespace HelioViewer
                 MyNorthSize = TextRenderer.MeasureText(WW, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(WW, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                    new PointF((int)X1, (int)Y1), StringFormat0);
+                    new PointF(X1, Y1), StringFormat0);
             }
             if (Equator)
             {
@@ -266,7 +266,7 @@ namespace HelioViewer
                         StringFormat0.LineAlignment = StringAlignment.Center;
                         formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                         formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                            new PointF((int)(X1 + TheNumberSize.Width / 2), (int)Y1), StringFormat0);
+                            new PointF(X1 + TheNumberSize.Width / 2, Y1), StringFormat0);
                     }
                 }
             }
@@ -342,14 +342,14 @@ namespace HelioViewer
                     YPPos = (int)Math.Floor(dInput.Y0 - Flip*dInput.R*1.05 * Math.Cos(P0 * Math.PI / 180.0) + 0.5);
                     formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                     formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                        new PointF((int)XPPos, (int)YPPos), StringFormat0);
+                        new PointF(XPPos, YPPos), StringFormat0);
                 }
                 else
                 {
                     YPPos = (int)Math.Floor(dInput.Y0 - Flip*dInput.R*1.05 * Math.Cos(P0 * Math.PI / 180.0) + 0.5);
                     formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                     formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                        new PointF((int)XPPos, (int)YPPos), StringFormat0);
+                        new PointF(XPPos, YPPos), StringFormat0);
                 }
             }
             if (LatLines)
@@ -461,7 +461,7 @@ namespace HelioViewer
                         StringFormat0.LineAlignment = StringAlignment.Center;
                         formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                         formGraphics.DrawString(LabToDraw, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
-                            new PointF((int)(X1 + TheNumberSize.Width / 2), (int)Y1), StringFormat0);
+                            new PointF(X1 + TheNumberSize.Width / 2, Y1), StringFormat0);
                     }
                 }
             }

@@ -49,13 +49,13 @@ namespace HelioViewer
 		            }
 		            T.Dispose();
 		            BluePen.Dispose();
-		            pictureBox2.Image = (Image) image2Bitmap;
+		            pictureBox2.Image = image2Bitmap;
 	            }
 	            else
 	            {
 	                // With neither overlay left, the plain image is shown and the lat/long grid
 	                // and sunspots are redrawn on a fresh copy.
-	                pictureBox2.Image = (Image) image1Bitmap;
+	                pictureBox2.Image = image1Bitmap;
 	                image2Bitmap = (Bitmap)image1Bitmap.Clone();
 		            DisplayImage1LatLong(); 
                     if(Sunspot1.Checked)
@@ -108,7 +108,7 @@ namespace HelioViewer
 						T.DrawLine(BluePen, x, y, x2, y2);
 					}
 		        }
-				pictureBox2.Image = (Image) image2Bitmap;
+				pictureBox2.Image = image2Bitmap;
 	        }
 	        Cursor = Cursors.Default;
             // The overlays exist only on image2Bitmap, so pictureBox2 is swapped in whichever
@@ -150,11 +150,11 @@ namespace HelioViewer
                             image2Bitmap.SetPixel(dInput.Xedge[i], dInput.Yedge[i] - 2, colour);
                         }
                     }
-                    pictureBox2.Image = (Image)image2Bitmap;
+                    pictureBox2.Image = image2Bitmap;
                 }
                 else
                  {
-                    pictureBox2.Image = (Image)image1Bitmap;
+                    pictureBox2.Image = image1Bitmap;
                     image2Bitmap = (Bitmap)image1Bitmap.Clone();
                     DisplayImage1LatLong();
                      if (Sunspot1.Checked)
@@ -207,7 +207,7 @@ namespace HelioViewer
 			            }
 		            }
                 }
-		        pictureBox2.Image = (Image) image2Bitmap;
+		        pictureBox2.Image = image2Bitmap;
 	        }
 	        Cursor = Cursors.Default;
             pictureBox2.Visible = true;
@@ -610,10 +610,10 @@ namespace HelioViewer
 			        // Group file numbers are not drawn. The type, when present, goes below the
 			        // mark and the area further down.
 			        if(!SRS.FileName.Contains(".grp"))
-				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(((float)size.Height) *2.0/3), format);
+				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
 			
 			        if(SRS.Type[i] != "xxx")
-				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) *2.5/3), format);
+				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
 
 			        // Area is drawn for every format except the 15-character daily report. The
 			        // value 9999 is never drawn.
@@ -622,7 +622,7 @@ namespace HelioViewer
 				        if(!SRS.FileName.Contains(".grp"))
 				        {
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
+						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 				        else
 				        {
@@ -630,7 +630,7 @@ namespace HelioViewer
 					        // since group rows always carry type "xxx".
 					        size.Height = size.Height / 2;
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
+						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 			        }
 			        format.Dispose();
@@ -648,13 +648,13 @@ namespace HelioViewer
 			        int X = 0;
 			        // The file name goes in the bottom-left corner, one text height above the
 			        // lower edge.
-			        int Y = Image.Height - (int)(((float)size.Height) * 3.0 / 3);
+			        int Y = Image.Height - (int)(size.Height * 3.0 / 3);
 
 			        SolidBrush s1Brush = new SolidBrush(Color.FromName(SRS.Colour1));
 			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
 		        }
 		        mg1.Dispose();
-		        pictureBox1.Image = (Image) Image;
+		        pictureBox1.Image = Image;
 	        }
 	        else if(SRS.NGroups > 0 && SolarRegionSummary1.Checked == true && pictureBox2.Visible == true)
 	        {
@@ -703,23 +703,23 @@ namespace HelioViewer
 			        Size size = TextRenderer.MeasureText(Convert.ToString(SRS.Number[i]), new Font("Microsoft Sans Serif", FontSize));
 
 			        if(!SRS.FileName.Contains(".grp"))
-				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(((float)size.Height) *2.0/3), format);
+				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
 
 			        if(SRS.Type[i] != "xxx")
-				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) *2.5/3), format);
+				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
 			
 			        if(SRS.FileName.Length != 15)
 			        {
 				        if(!SRS.FileName.Contains(".grp"))
 				        {
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
+						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 				        else
 				        {
 					        size.Height = size.Height / 2;
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(((float)size.Height) * 5.0/3), format);
+						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 			        }
 			        format.Dispose();
@@ -735,14 +735,14 @@ namespace HelioViewer
 			        Size size = TextRenderer.MeasureText(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize));
 
                     int X = 0;
-			        int Y = image2Bitmap.Height - (int)(((float)size.Height) * 3.0/3);
+			        int Y = image2Bitmap.Height - (int)(size.Height * 3.0/3);
 
 			        SolidBrush s1Brush = new SolidBrush(Color.FromName(SRS.Colour2));
 			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
 		        }
 
 		        mg1.Dispose();
-		        pictureBox2.Image = (Image) image2Bitmap;
+		        pictureBox2.Image = image2Bitmap;
             }
       }
 	// End of private void DisplaySRS

@@ -500,14 +500,14 @@ namespace HelioViewer
 				{
 					SolidBrush brush = new SolidBrush(Color.FromName(Rotation.CarrColour));
 					g.SmoothingMode = SmoothingMode.AntiAlias;
-					g.FillEllipse(brush, (float)XSunspotPos - R, (float)YSunspotPos - R, 5f, 5f);
+					g.FillEllipse(brush, XSunspotPos - R, YSunspotPos - R, 5f, 5f);
 					brush.Dispose();
 				}
 				else
 				{
 					Pen p = new Pen(Color.FromName(Rotation.CarrColour));
 					g.SmoothingMode = SmoothingMode.AntiAlias;
-					g.DrawEllipse(p, (float)XSunspotPos - R, (float)YSunspotPos - R, 4.5f, 4.5f);
+					g.DrawEllipse(p, XSunspotPos - R, YSunspotPos - R, 4.5f, 4.5f);
 					p.Dispose();
 				}
 
@@ -536,14 +536,14 @@ namespace HelioViewer
 				{
 					SolidBrush brush = new SolidBrush(Color.FromName(Rotation.DiffColour));
 					g.SmoothingMode = SmoothingMode.AntiAlias;
-					g.FillEllipse(brush, (float)XSunspotPos - R, (float)YSunspotPos - R, 5f, 5f);
+					g.FillEllipse(brush, XSunspotPos - R, YSunspotPos - R, 5f, 5f);
 					brush.Dispose();
 				}
 				else
 				{
 					Pen p = new Pen(Color.FromName(Rotation.DiffColour));
 					g.SmoothingMode = SmoothingMode.AntiAlias;
-					g.DrawEllipse(p, (float)XSunspotPos - R, (float)YSunspotPos - R, 4.5f, 4.5f);
+					g.DrawEllipse(p, XSunspotPos - R, YSunspotPos - R, 4.5f, 4.5f);
 					p.Dispose();
 				}
 
