@@ -1209,7 +1209,6 @@ namespace HelioViewer
             // keeps the trailing separator. For example, "C:\Obs\log.txt" gives Path "C:\Obs\"
             // and FileName "log.txt".
             String[] subLog = openFileDialog1.FileName.Split('\\', '/');
-            int subLen = subLog.Length;
             LogFile.Path = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.Length - subLog[subLog.Length - 1].Length);
             LogFile.FileName = subLog[subLog.Length - 1];
 
@@ -1247,7 +1246,6 @@ namespace HelioViewer
             {
 
                 String[] subLog = openFileDialog1.FileName.Split('\\', '/');
-                int subLen = subLog.Length;
                 LogFile.Path = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.Length - subLog[subLog.Length - 1].Length);
                 LogFile.FileName = subLog[subLog.Length - 1];
 

@@ -13,7 +13,6 @@ namespace HelioViewer {
             pointsToolStripMenuItem.Checked = false;
             circleChecked = false;
             circleToolStripMenuItem.Checked = false;
-            int tempCountRect = countRect;
             string currentDir;
 
             // Clears the marked rectangles of the previous image so none carry over to the new
@@ -100,14 +99,12 @@ namespace HelioViewer {
                 dpiY = image1Bitmap.VerticalResolution == 0 ? 96 : image1Bitmap.VerticalResolution;
 
                 string[] fNa = openFileDialog2.FileName.Split('\\', '/');
-                int LN = fNa.Length;
 
                 filePath = openFileDialog2.FileName.Substring(0, openFileDialog2.FileName.Length - fNa[fNa.Length - 1].Length);
                 fileName = fNa[fNa.Length - 1];
 
                 Cursor = Cursors.Default;
 
-                string fil1 = fNa[fNa.Length - 1];
                 Text = "Helio Viewer " + fileName;
 
                 pictureBox2.Left = 0;
@@ -462,9 +459,6 @@ namespace HelioViewer {
                 // so the display shows 0.0° whenever areaTotal is 0.
                 posEdgeTotal = (180 / Math.PI) * Math.Acos(areaTotal / 2 / areaPlusTotal);
 
-                int counton = count;
-                int pcounton = cPos;
-                double areaon = areaT;
 
                 if (PrecisionAreaStatus == 1) {
                     // With PrecisionAreaStatus 1 the sums are rounded to the nearest 10, otherwise
@@ -598,7 +592,6 @@ namespace HelioViewer {
             if (Othermm.Checked || Otherin.Checked) {
                 DiamBox.ReadOnly = false;
             }
-            int tempCountRect = countRect;
             for (int i = 0; i < countRect; i++) {
                 RectF[i].X = 0;
                 RectF[i].Y = 0;

@@ -30,8 +30,6 @@ namespace HelioViewer
             double D1;
             double LatStepBSize = 0;
             int LatPos1;
-            double[] R1 = new double[3];
-            int[] XX = new int[3];
             int I1;
             double LatBE;
             double[] xLat = new double[441];
@@ -106,7 +104,6 @@ namespace HelioViewer
                 X1 = (int)Math.Floor(dInput.X0 + Mirror*dInput.R*1.075 * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 - Flip*dInput.R * 1.075 * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 if (Flip == -1) Y1 = Y1 + 1;
-                SizeF MyNorthSize = TextRenderer.MeasureText(NN, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(NN, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
                     new PointF(X1, Y1), StringFormat0);
@@ -126,7 +123,6 @@ namespace HelioViewer
                 X1 = (int)Math.Floor(dInput.X0 + Mirror*dInput.R*1.075 * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 + Flip*dInput.R * 1.075 * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 if (Mirror == 1) X1 = X1 + 1;
-                MyNorthSize = TextRenderer.MeasureText(EE, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(EE, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
                     new PointF(X1, Y1), StringFormat0);
@@ -145,7 +141,6 @@ namespace HelioViewer
                 X1 = (int)Math.Floor(dInput.X0 - Mirror*dInput.R * 1.075 * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 + Flip*dInput.R * 1.075 * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 if (Flip == 1) Y1 = Y1 + 1;
-                MyNorthSize = TextRenderer.MeasureText(SS, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(SS, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
                     new PointF(X1, Y1), StringFormat0);
@@ -164,7 +159,6 @@ namespace HelioViewer
                 X1 = (int)Math.Floor(dInput.X0 - Mirror*dInput.R * 1.075 * Math.Cos((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 Y1 = (int)Math.Floor(dInput.Y0 - Flip*dInput.R * 1.075 * Math.Sin((P0 - HelioParams.P) * Math.PI / 180.0) + 0.5);
                 if (Mirror == -1) X1 = X1 + 1;
-                MyNorthSize = TextRenderer.MeasureText(WW, new Font("Microsoft Sans Serif", 9.0f));
                 formGraphics.SmoothingMode = SmoothingMode.AntiAlias;
                 formGraphics.DrawString(WW, new Font("Microsoft Sans Serif", 9.0f), Brushes.Blue,
                     new PointF(X1, Y1), StringFormat0);

@@ -52,7 +52,6 @@ namespace HelioViewer
             SRS.Path = SRS.Path.Substring(0, SRS.Path.Length - 5);
             SRS.Path = SRS.Path + Convert.ToString(year) + "\\";
             string tempstr;
-            string filename = SRS.Path + SRS.FileName;
             if (File.Exists(SRS.Path + SRS.FileName))
             {
                 using (StreamReader infile = new StreamReader(SRS.Path + SRS.FileName, false))

@@ -553,7 +553,6 @@ public partial class Form1 : System.Windows.Forms.Form {
 								// of the disk. For R = 200 that is 7.96.
 								double sutot = 1.0e6/(Math.PI*DRegrad*DRegrad); // Solar disk area in solar radius
                                 double sutot2 = 1.0e6/(2.0*Math.PI*DRegrad*DRegrad);
-								double sutot3 =Math.Cos(dpix1*Math.PI/180.0);
 								// Half of that is millionths of the hemisphere (2πR²), divided by
 								// cos to undo foreshortening. At 60° the 3.98 becomes 7.96.
 								sutot2 = sutot2/Math.Cos(dpix1*Math.PI/180.0);
@@ -776,7 +775,6 @@ public partial class Form1 : System.Windows.Forms.Form {
 								npixelsAngle = npixelsAngle +1;
 								double sutot = 1.0e6/(Math.PI*DRegrad*DRegrad); // Solar disk area in solar radius
 								double sutot2 = 1.0e6/(2.0*Math.PI*DRegrad*DRegrad);
-								double sutot3 =Math.Cos(dpix1*Math.PI/180.0);
 								sutot2 = sutot2/Math.Cos(dpix1*Math.PI/180.0);
 								totalAreaInFront = totalAreaInFront+sutot;
 								totalAreaRatioFront = totalAreaRatioFront+sutot2;

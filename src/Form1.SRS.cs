@@ -236,12 +236,10 @@ namespace HelioViewer
             int Year, Month, Day;
             string[] Splitname;
             string readText;
-            string Dir2 = openFileDialog3.InitialDirectory;
             
             if(openFileDialog3.ShowDialog() == DialogResult.OK)
             {
                 Splitname = openFileDialog3.FileName.Split('\\', '/');
-                int Last = Splitname.Length;
                 // The path keeps its trailing separator, e.g. "C:\d\20030101SRS.txt" gives path
                 // "C:\d\" and name "20030101SRS.txt".
                 SRS.Path = openFileDialog3.FileName.Substring(0, openFileDialog3.FileName.Length - Splitname[Splitname.Length -1].Length);
@@ -374,7 +372,6 @@ namespace HelioViewer
                                 NumLines++; 
                             }
                         }
-                        int numlines = NumLines;
                         int LineNumber = -1;
                         using (StreamReader Reader = new StreamReader(openFileDialog3.FileName, false))
                         {

@@ -465,7 +465,6 @@ namespace HelioViewer
 
 		private void DisplaySunspot()
 		{
-			int[] a = new int[]{255, 255, 20};
 			float R = 2.5f;
 			string SpotLabel;
 			Graphics g = Graphics.FromImage(Image);

@@ -396,12 +396,6 @@ namespace HelioViewer
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-
-            int h1;
-            int w1;
-
-            h1 = this.Height;
-            w1 = this.Width;
           }
 
         private void Form1_ResizeBegin(object sender, EventArgs e)
@@ -414,18 +408,6 @@ namespace HelioViewer
         /// </summary>
         private void Form1_ResizeEnd(object sender, EventArgs e)
         {
-            int h1, w1;
-            int d2, d1;
-            int widthChange = 0;
-
-            h1 = this.Height;
-            w1 = this.Width;
-            d2 = panel1.Left;
-            d1 = panel1.Width;
-            // The panel width appears on both sides and cancels out, so the result is the form
-            // width minus the panel's left edge. For example, with Width 1200 and panel1.Left 330
-            // the result is 870.
-            widthChange = d1 + w1 - (d2 + d1);
         }
 
         /// <summary>
