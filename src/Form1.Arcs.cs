@@ -321,12 +321,12 @@ namespace HelioViewer
                     for (i = 0; i < distance1; i++)
                     {
 
-                        PointF[] _ap = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
+                        PointF[] segment = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
 
 
                         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                        g.DrawCurve(newPen, _ap);
+                        g.DrawCurve(newPen, segment);
 
 
 
@@ -353,13 +353,13 @@ namespace HelioViewer
 
                 Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour2));
 
-                PointF[] _ap = { new PointF(XP1, YP1), new PointF(XP2, YP2) };
+                PointF[] segment = { new PointF(XP1, YP1), new PointF(XP2, YP2) };
 
                 Graphics g = Graphics.FromImage(Image);
 
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                g.DrawCurve(newPen, _ap);
+                g.DrawCurve(newPen, segment);
                 g.Dispose();
                 newPen.Dispose();
 
@@ -547,19 +547,19 @@ namespace HelioViewer
                         float radiusd = 2.5f;
 
 
-                        Graphics gggg = Graphics.FromImage(image2Bitmap);
+                        Graphics gPoint = Graphics.FromImage(image2Bitmap);
 
                         SolidBrush brush = new SolidBrush(Color.Blue);
 
-                        gggg.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        gPoint.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
                         // The 5-pixel square is 2 * radiusd wide, so subtracting radiusd centres
                         // the dot on the midpoint.
-                        gggg.FillEllipse(brush, (float)x_l - radiusd, (float)y_l - radiusd, 5, 5);
+                        gPoint.FillEllipse(brush, (float)x_l - radiusd, (float)y_l - radiusd, 5, 5);
 
 
                         brush.Dispose();
-                        gggg.Dispose();
+                        gPoint.Dispose();
 
 
 
@@ -685,22 +685,22 @@ namespace HelioViewer
 
                     }
 
-                    Graphics gd = Graphics.FromImage(image2Bitmap);
+                    Graphics g = Graphics.FromImage(image2Bitmap);
 
 
                     for (i = 0; i < distance1; i++)
                     {
 
-                        PointF[] _ap = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
+                        PointF[] segment = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
 
-                        gd.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gd.DrawCurve(newPen, _ap);
+                        g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        g.DrawCurve(newPen, segment);
 
 
 
 
                     }
-                    gd.Dispose();
+                    g.Dispose();
                     newPen.Dispose();
 
 
@@ -729,15 +729,15 @@ namespace HelioViewer
 
 
 
-                PointF[] _ap = { new PointF(XP1, YP1), new PointF(XP2, YP2) };
+                PointF[] segment = { new PointF(XP1, YP1), new PointF(XP2, YP2) };
 
-                Graphics gddd = Graphics.FromImage(image2Bitmap);
+                Graphics g = Graphics.FromImage(image2Bitmap);
 
 
-                gddd.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                gddd.DrawCurve(newPen, _ap);
-                gddd.Dispose();
+                g.DrawCurve(newPen, segment);
+                g.Dispose();
                 newPen.Dispose();
 
 
@@ -1017,20 +1017,20 @@ namespace HelioViewer
 
                     }
 
-                    Graphics gg = Graphics.FromImage(Image);
+                    Graphics g = Graphics.FromImage(Image);
 
                     for (i = 0; i < distance1; i++)
                     {
 
-                        PointF[] _ap = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
-                        gg.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gg.DrawCurve(newPen, _ap);
+                        PointF[] segment = { new PointF(x_p[i], y_p[i]), new PointF(x_p[i + 1], y_p[i + 1]) };
+                        g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        g.DrawCurve(newPen, segment);
 
 
 
 
                     }
-                    gg.Dispose();
+                    g.Dispose();
                     newPen.Dispose();
 
 
@@ -1053,11 +1053,11 @@ namespace HelioViewer
 
                 Pen newPen = new Pen(System.Drawing.Color.FromName(Distance.Colour2));
 
-                PointF[] _ap = { new PointF(XP1, YP1), new PointF(XP2, YP) };
+                PointF[] segment = { new PointF(XP1, YP1), new PointF(XP2, YP) };
 
                 Graphics g = Graphics.FromImage(Image);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                g.DrawCurve(newPen, _ap);
+                g.DrawCurve(newPen, segment);
                 g.Dispose();
                 newPen.Dispose();
 

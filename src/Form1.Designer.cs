@@ -222,7 +222,7 @@ namespace HelioViewer
             this.PrecisionArea2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripSeparator();
             this.logfileMessageBox = new System.Windows.Forms.ToolStripMenuItem();
-            this.Sunspotxx = new System.Windows.Forms.ToolStripMenuItem();
+            this.SunspotGridSize = new System.Windows.Forms.ToolStripMenuItem();
             this.by1MmToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.inBy125InToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -891,7 +891,7 @@ namespace HelioViewer
             this.solarRegionSummaryToolStripMenuItem,
             this.seperationToolStripMenuItem,
             this.displayToolStripMenuItem,
-            this.Sunspotxx,
+            this.SunspotGridSize,
             this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -2052,14 +2052,14 @@ namespace HelioViewer
             this.logfileMessageBox.Text = "Logfile Message Box";
             this.logfileMessageBox.Click += new System.EventHandler(this.logfileMessageBoxToolStripMenuItem_Click);
             // 
-            // Sunspotxx
+            // SunspotGridSize
             // 
-            this.Sunspotxx.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.SunspotGridSize.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.by1MmToolStripMenuItem,
             this.inBy125InToolStripMenuItem});
-            this.Sunspotxx.Name = "Sunspotxx";
-            this.Sunspotxx.Size = new System.Drawing.Size(164, 29);
-            this.Sunspotxx.Text = "Sunspot Grid Size";
+            this.SunspotGridSize.Name = "SunspotGridSize";
+            this.SunspotGridSize.Size = new System.Drawing.Size(164, 29);
+            this.SunspotGridSize.Text = "Sunspot Grid Size";
             // 
             // by1MmToolStripMenuItem
             // 

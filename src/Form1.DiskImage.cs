@@ -467,7 +467,7 @@ namespace HelioViewer
                 //Draw the Latitude Increments
                 int NN1;
                 int NN2;
-                int kk1;
+                int LatLimit;
                 int ss;
                 int PointCount;
                 double[] nn = new double[MaxCount];
@@ -479,24 +479,24 @@ namespace HelioViewer
                 // spacing.
                 NN1 = 9; 
                 NN2 = 20; 
-                kk1 = 80; 
+                LatLimit = 80; 
                 if (LatLongSpacingStatus == 1)
                 {
                     NN1 = 9;
                     NN2 = 20;
-                    kk1 = 80;
+                    LatLimit = 80;
                 }
                 else if(LatLongSpacingStatus == 2)
                 {
                     NN1 = 17;
                     NN2 = 10;
-                    kk1 = 80;
+                    LatLimit = 80;
                 }
                 else if(LatLongSpacingStatus == 3)
                 {
                     NN1 = 35;
                     NN2 = 5;
-                    kk1 = 85;
+                    LatLimit = 85;
                 }
                 // Status 1 gives 9 lines from -80 to 80 in steps of 20. Status 2 gives 17 lines
                 // from -80 to 80 in steps of 10. Status 3 gives 35 lines from -85 (ss = 0) to 85
@@ -504,7 +504,7 @@ namespace HelioViewer
                 // is skipped.
                 for (ss = 0; ss < NN1; ss++)
                 {
-                    SpacingAngle = ss * NN2 - kk1;
+                    SpacingAngle = ss * NN2 - LatLimit;
 
                     //NOW calculate a bunch of points along the latitude circle     
                     //   nn holds the longitudes of the segments along the latitude circle
@@ -610,7 +610,7 @@ namespace HelioViewer
             // Meridians use the same three spacing sets as the latitude lines. Any other status
             // value falls back to 20 degree steps from -80 to 80.
             int NN2;
-            int kk1;
+            int LatLimit;
             int ss;
             int PointCount;
             double[] LA = new double[MaxCount];
@@ -619,30 +619,30 @@ namespace HelioViewer
             double[] AA1 = new double[MaxCount];
             NN1 = 9;
             NN2 = 20; 
-            kk1 = 80; 
+            LatLimit = 80; 
             if(LatLongSpacingStatus == 1)
             {
                  NN1 = 9;
               NN2= 20; 
-              kk1 = 80;
+              LatLimit = 80;
             }
             else if(LatLongSpacingStatus == 2)
             {
                     NN1 = 17;
                     NN2 = 10;
-                    kk1 = 80;
+                    LatLimit = 80;
             }
             else if(LatLongSpacingStatus == 3)
             {
                     NN1 = 35;
                     NN2 = 5;
-                    kk1 = 85;
+                    LatLimit = 85;
             }                for (ss = 0; ss < NN1; ss++)
                 {
                     // Each meridian is sampled from latitude 90 down to -90 in half-degree steps.
                     // Samples that are not drawable or lie past cosc get -999 and are dropped.
                     // Meridians get no degree labels; only the "P" label marks them.
-                    SpacingAngle = ss * NN2 - kk1;
+                    SpacingAngle = ss * NN2 - LatLimit;
 
                         for (I = 0; I < MaxCount; I++)
                         {

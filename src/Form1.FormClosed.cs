@@ -809,12 +809,12 @@ namespace HelioViewer
 
                         // draw new spot location
                         const float c = 2.5f;
-                        Graphics g3 = Graphics.FromImage(image2Bitmap);
+                        Graphics gPoint = Graphics.FromImage(image2Bitmap);
                         SolidBrush myBrush = new SolidBrush(Color.Blue);
-                        g3.SmoothingMode = SmoothingMode.AntiAlias;
-                        g3.FillEllipse(myBrush, (float)X1 - c, (float)Y1 - c, 5, 5);
+                        gPoint.SmoothingMode = SmoothingMode.AntiAlias;
+                        gPoint.FillEllipse(myBrush, (float)X1 - c, (float)Y1 - c, 5, 5);
                         myBrush.Dispose();
-                        g3.Dispose();
+                        gPoint.Dispose();
 
                         // Evaluate spot separation, angle bearing, heliographic coordinates
 
@@ -961,7 +961,7 @@ namespace HelioViewer
         {
             // Spot/Plage Measurements Display Area
 
-            double varS;
+            double rounded;
 
             string Colatitude;
 
@@ -977,18 +977,18 @@ namespace HelioViewer
                     // shown in arcminutes, as at the ×60 below, so 0.25 degrees shows as 15.0'.
                     // The value is rounded before the width test, so 9.96 becomes 10.0 and gets
                     // the two-space pad.
-                    varS = Math.Floor(Distance.LengthDeg * 10d + 0.5d) / 10d;
-                    if (varS < 10d)
+                    rounded = Math.Floor(Distance.LengthDeg * 10d + 0.5d) / 10d;
+                    if (rounded < 10d)
                     {
-                        SepBox1.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + degreeSymbol;
+                        SepBox1.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + degreeSymbol;
                     }
-                    else if (varS < 100d)
+                    else if (rounded < 100d)
                     {
-                        SepBox1.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + degreeSymbol;
+                        SepBox1.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + degreeSymbol;
                     }
                     else
                     {
-                        SepBox1.Text = "" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + degreeSymbol;
+                        SepBox1.Text = "" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + degreeSymbol;
                     }
                 }
                 else
@@ -1000,18 +1000,18 @@ namespace HelioViewer
             {
                 if (Distance.LengthDeg != -999d)
                 {
-                    varS = Math.Floor(60d * Distance.LengthDeg * 10d + 0.5d) / 10d;
-                    if (varS < 10d)
+                    rounded = Math.Floor(60d * Distance.LengthDeg * 10d + 0.5d) / 10d;
+                    if (rounded < 10d)
                     {
-                        SepBox1.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + "'";
+                        SepBox1.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + "'";
                     }
-                    else if (varS < 100d)
+                    else if (rounded < 100d)
                     {
-                        SepBox1.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + "'";
+                        SepBox1.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + "'";
                     }
                     else
                     {
-                        SepBox1.Text = "" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", varS) + "'";
+                        SepBox1.Text = "" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", rounded) + "'";
                     }
                 }
                 else
@@ -1025,26 +1025,26 @@ namespace HelioViewer
             {
                 // The distance is rounded to whole kilometres, so the string has no decimal part.
                 // Each extra digit removes two spaces of padding.
-                varS = Math.Floor(Distance.LengthKm + 0.5d);
-                if (varS < 1000d)
+                rounded = Math.Floor(Distance.LengthKm + 0.5d);
+                if (rounded < 1000d)
                 {
-                    SepBox2.Text = "        " + Convert.ToString(varS) + " km";
+                    SepBox2.Text = "        " + Convert.ToString(rounded) + " km";
                 }
-                else if (varS < 10000d)
+                else if (rounded < 10000d)
                 {
-                    SepBox2.Text = "      " + Convert.ToString(varS) + " km";
+                    SepBox2.Text = "      " + Convert.ToString(rounded) + " km";
                 }
-                else if (varS < 100000d)
+                else if (rounded < 100000d)
                 {
-                    SepBox2.Text = "    " + Convert.ToString(varS) + " km";
+                    SepBox2.Text = "    " + Convert.ToString(rounded) + " km";
                 }
-                else if (varS < 1000000d)
+                else if (rounded < 1000000d)
                 {
-                    SepBox2.Text = "  " + Convert.ToString(varS) + " km";
+                    SepBox2.Text = "  " + Convert.ToString(rounded) + " km";
                 }
                 else
                 {
-                    SepBox2.Text = "" + Convert.ToString(varS) + " km";
+                    SepBox2.Text = "" + Convert.ToString(rounded) + " km";
                 }
             }
             else

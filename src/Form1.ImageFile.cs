@@ -98,10 +98,10 @@ namespace HelioViewer {
                 dpiX = image1Bitmap.HorizontalResolution == 0 ? 96 : image1Bitmap.HorizontalResolution;
                 dpiY = image1Bitmap.VerticalResolution == 0 ? 96 : image1Bitmap.VerticalResolution;
 
-                string[] fNa = openFileDialog2.FileName.Split('\\', '/');
+                string[] nameParts = openFileDialog2.FileName.Split('\\', '/');
 
-                filePath = openFileDialog2.FileName.Substring(0, openFileDialog2.FileName.Length - fNa[fNa.Length - 1].Length);
-                fileName = fNa[fNa.Length - 1];
+                filePath = openFileDialog2.FileName.Substring(0, openFileDialog2.FileName.Length - nameParts[nameParts.Length - 1].Length);
+                fileName = nameParts[nameParts.Length - 1];
 
                 Cursor = Cursors.Default;
 
@@ -735,27 +735,27 @@ namespace HelioViewer {
 
                 // The extension, such as ".png" or ".jpeg", is replaced. The rest of the name is
                 // kept.
-                string fileNam = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".bmp";
-                string fileNamp = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".png";
-                string fileNamj = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".jpg";
+                string bmpName = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".bmp";
+                string pngName = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".png";
+                string jpgName = System.IO.Path.GetFileNameWithoutExtension(fileName) + ".jpg";
                 string fileEx = System.IO.Path.GetExtension(fileName);
 
                 if (fileEx == ".bmp") {
                     if (pictureBox1.Visible) {
                         // The BMP case saves the bitmap fields, while the PNG and JPEG cases save
                         // what the picture box shows.
-                        image1Bitmap.Save(fileNam, ImageFormat.Bmp);
+                        image1Bitmap.Save(bmpName, ImageFormat.Bmp);
                     }
                     else if (pictureBox2.Visible) {
-                        image2Bitmap.Save(fileNam, ImageFormat.Bmp);
+                        image2Bitmap.Save(bmpName, ImageFormat.Bmp);
                     }
                 }
                 else if (fileEx == ".png") {
                     if (pictureBox1.Visible) {
-                        pictureBox1.Image.Save(fileNamp, ImageFormat.Png);
+                        pictureBox1.Image.Save(pngName, ImageFormat.Png);
                     }
                     else if (pictureBox2.Visible) {
-                        pictureBox2.Image.Save(fileNamp, ImageFormat.Png);
+                        pictureBox2.Image.Save(pngName, ImageFormat.Png);
                     }
                 }
                 else {
@@ -764,10 +764,10 @@ namespace HelioViewer {
                     System.Drawing.Imaging.EncoderParameters myEncoderParameters = new System.Drawing.Imaging.EncoderParameters(1);
                     myEncoderParameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 99L);
                     if (pictureBox1.Visible) {
-                        pictureBox1.Image.Save(fileNamj, jpgInfo, myEncoderParameters);
+                        pictureBox1.Image.Save(jpgName, jpgInfo, myEncoderParameters);
                     }
                     else if (pictureBox2.Visible) {
-                        pictureBox2.Image.Save(fileNamj, jpgInfo, myEncoderParameters);
+                        pictureBox2.Image.Save(jpgName, jpgInfo, myEncoderParameters);
                     }
                 }
                 string caption = "Save";

@@ -175,9 +175,9 @@ namespace HelioViewer
             }
             else
             {
-                string titleg = "Unable to find SRS file";
-                string Captiong = "Solar Region Summary";
-                MessageBox.Show(titleg, Captiong);
+                string message = "Unable to find SRS file";
+                string caption = "Solar Region Summary";
+                MessageBox.Show(message, caption);
                 // With no file, the group count is zeroed so groups from an earlier report are no
                 // longer counted.
                 SRS.NGroups = 0;

@@ -492,14 +492,14 @@ public partial class Form1 : System.Windows.Forms.Form {
 		{
 			// Shift+right-click deletes every box containing the click, then recomputes the area
 			// over the boxes that remain.
-			int xxx = e.Location.X;
-			int yyy = e.Location.Y;
+			int clickX = e.Location.X;
+			int clickY = e.Location.Y;
 			for(int j=0; j<countRect; j++)
 			{
 				// Only a click strictly inside a box deletes it; a click on an edge deletes
 				// nothing. A deleted box is zeroed, not removed, so its slot stays used and the
 				// loops below visit no pixels in it.
-				if((xxx > RectF[j].X) && (xxx < RectF[j].X+RectF[j].Width) && (yyy > RectF[j].Y) && (yyy < RectF[j].Y+RectF[j].Height)) //Check if click is on the rectangle
+				if((clickX > RectF[j].X) && (clickX < RectF[j].X+RectF[j].Width) && (clickY > RectF[j].Y) && (clickY < RectF[j].Y+RectF[j].Height)) //Check if click is on the rectangle
 				{
 					RectF[j].X = 0; //Then delete rectangle
 					RectF[j].Y = 0;
@@ -522,21 +522,21 @@ public partial class Form1 : System.Windows.Forms.Form {
 					for(int j = (int)RectF[rr].Top; j<(int)RectF[rr].Bottom; j++)
 					{
 						// Every box must lie inside image1Bitmap, or GetPixel throws.
-						Color aaa = image1Bitmap.GetPixel(i,j);
-						int R = aaa.R, G = aaa.G, B = aaa.B;
+						Color pixel = image1Bitmap.GetPixel(i,j);
+						int R = pixel.R, G = pixel.G, B = pixel.B;
 				
 						// Only pure red or pure green pixels of image1Bitmap count as marked.
 						// Pixels in overlapping boxes are counted once per box.
 						if((R==255 && G==0 && B==0) || (R==0 && G==255 && B==0))
 						{
 							npixels = npixels + 1;
-							double xxx_np = DRegX0-i;
-							double yyy_np = DRegY0-j;
+							double dx = DRegX0-i;
+							double dy = DRegY0-j;
 							double dpix, dpix1;
 							// SunAngRad/(2R) is degrees per pixel, so dpix is the pixel's sky
 							// distance from the centre in degrees. dpix1 is that distance as a
 							// fraction of the radius R.
-							dpix=SunAngRad *Math.Sqrt(xxx_np*xxx_np+yyy_np*yyy_np)/(2.0*DRegrad);
+							dpix=SunAngRad *Math.Sqrt(dx*dx+dy*dy)/(2.0*DRegrad);
 							dpix1=2.0*dpix/SunAngRad ;
 							// Pixels beyond the limb (fraction above 1) add no area, but npixels
 							// has already counted them.
@@ -757,16 +757,16 @@ public partial class Form1 : System.Windows.Forms.Form {
 				{
 					for(int j = (int)RectF[rr].Top; j<(int)RectF[rr].Bottom; j++)
 					{
-						Color aaa = image1Bitmap.GetPixel(i,j);
-						int R = aaa.R, G = aaa.G, B = aaa.B;
+						Color pixel = image1Bitmap.GetPixel(i,j);
+						int R = pixel.R, G = pixel.G, B = pixel.B;
 				
 						if((R==255 && G==0 && B==0) || (R==0 && G==255 && B==0))
 						{
 							npixels = npixels + 1;
-							double xxx = DRegX0-i;
-							double yyy = DRegY0-j;
+							double dx = DRegX0-i;
+							double dy = DRegY0-j;
 							double dpix, dpix1;
-							dpix=SunAngRad *Math.Sqrt(xxx*xxx+yyy*yyy)/(2.0*DRegrad);
+							dpix=SunAngRad *Math.Sqrt(dx*dx+dy*dy)/(2.0*DRegrad);
 							dpix1=2.0*dpix/SunAngRad ;
 							if(!((dpix1 >1) || (dpix1 <-1)))
 							{

@@ -564,7 +564,7 @@ namespace HelioViewer
 
 		        double temp = HelioParams2.L0 - Mode; 
 		
-		        Graphics mg1 = Graphics.FromImage(Image);
+		        Graphics g = Graphics.FromImage(Image);
 		        for(int i = 0; i <=  SRS.NGroups - 1; i++)
 		        {
 			        // Longitude of the region relative to the displayed L0, e.g. L0 200, Long 180
@@ -607,10 +607,10 @@ namespace HelioViewer
 			        // Group file numbers are not drawn. The type, when present, goes below the
 			        // mark and the area further down.
 			        if(!SRS.FileName.Contains(".grp"))
-				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
+				        g.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
 			
 			        if(SRS.Type[i] != "xxx")
-				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
+				        g.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
 
 			        // Area is drawn for every format except the 15-character daily report. The
 			        // value 9999 is never drawn.
@@ -619,7 +619,7 @@ namespace HelioViewer
 				        if(!SRS.FileName.Contains(".grp"))
 				        {
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
+						        g.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 				        else
 				        {
@@ -627,7 +627,7 @@ namespace HelioViewer
 					        // since group rows always carry type "xxx".
 					        size.Height = size.Height / 2;
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
+						        g.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 			        }
 			        format.Dispose();
@@ -636,9 +636,9 @@ namespace HelioViewer
 
 		        if(SRSFileNameLabel.Checked)
 		        {
-			        StringFormat forma = new StringFormat();
-			        forma.Alignment = StringAlignment.Near;
-		        	forma.LineAlignment = StringAlignment.Near;
+			        StringFormat nameFormat = new StringFormat();
+			        nameFormat.Alignment = StringAlignment.Near;
+		        	nameFormat.LineAlignment = StringAlignment.Near;
 
 			        Size size = TextRenderer.MeasureText(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize));
 
@@ -648,9 +648,9 @@ namespace HelioViewer
 			        int Y = Image.Height - (int)(size.Height * 3.0 / 3);
 
 			        SolidBrush s1Brush = new SolidBrush(Color.FromName(SRS.Colour1));
-			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
+			        g.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, nameFormat);
 		        }
-		        mg1.Dispose();
+		        g.Dispose();
 		        pictureBox1.Image = Image;
 	        }
 	        else if(SRS.NGroups > 0 && SolarRegionSummary1.Checked == true && pictureBox2.Visible == true)
@@ -664,7 +664,7 @@ namespace HelioViewer
 		        HelioParamType HelioParams2 = Heliofunctions.SearchHelioData(SRSDate, Observer, SRSData, SRSDate.Year);
 		        double temp = HelioParams2.L0 - Mode;
 		
-		        Graphics mg1 = Graphics.FromImage(image2Bitmap);
+		        Graphics g = Graphics.FromImage(image2Bitmap);
 		        for(int i = 0; i <=  SRS.NGroups -1 ; i++)
 		        {
 					double temp2 = HelioParams.L0  - SRS.Long[i] - temp;
@@ -700,23 +700,23 @@ namespace HelioViewer
 			        Size size = TextRenderer.MeasureText(Convert.ToString(SRS.Number[i]), new Font("Microsoft Sans Serif", FontSize));
 
 			        if(!SRS.FileName.Contains(".grp"))
-				        mg1.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
+				        g.DrawString(SRS.Number[i], new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y - (int)(size.Height * 2.0/3), format);
 
 			        if(SRS.Type[i] != "xxx")
-				        mg1.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
+				        g.DrawString(Convert.ToString(SRS.Type[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 2.5/3), format);
 			
 			        if(SRS.FileName.Length != 15)
 			        {
 				        if(!SRS.FileName.Contains(".grp"))
 				        {
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
+						        g.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 				        else
 				        {
 					        size.Height = size.Height / 2;
 					        if(SRS.Area[i] != 9999)
-						        mg1.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
+						        g.DrawString(Convert.ToString(SRS.Area[i]), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y + (int)(size.Height * 5.0/3), format);
 				        }
 			        }
 			        format.Dispose();
@@ -725,9 +725,9 @@ namespace HelioViewer
 
 		        if(SRSFileNameLabel2.Checked)
 		        {
-			        StringFormat forma = new StringFormat();
-			        forma.Alignment = StringAlignment.Near;
-		        	forma.LineAlignment = StringAlignment.Near;
+			        StringFormat nameFormat = new StringFormat();
+			        nameFormat.Alignment = StringAlignment.Near;
+		        	nameFormat.LineAlignment = StringAlignment.Near;
 
 			        Size size = TextRenderer.MeasureText(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize));
 
@@ -735,10 +735,10 @@ namespace HelioViewer
 			        int Y = image2Bitmap.Height - (int)(size.Height * 3.0/3);
 
 			        SolidBrush s1Brush = new SolidBrush(Color.FromName(SRS.Colour2));
-			        mg1.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, forma);
+			        g.DrawString(Convert.ToString(SRS.FileName), new Font("Microsoft Sans Serif", FontSize), s1Brush, X, Y, nameFormat);
 		        }
 
-		        mg1.Dispose();
+		        g.Dispose();
 		        pictureBox2.Image = image2Bitmap;
             }
       }

@@ -19,8 +19,8 @@ namespace HelioViewer
         {
             // These scratch variables are shared by every section below. Each section assigns them
             // before reading them, so nothing carries over from one section to the next.
-            int AlertInt, AlertInt2, AlertInt3;
-            double AlertDou;
+            int Whole, Minutes, Seconds;
+            double DecimalMinutes;
             char degree_symbol = '\u00B0';
             char minute_symbol = '\'';
             char second_symbol = '"';
@@ -33,45 +33,45 @@ namespace HelioViewer
             {
                 // Hours come from Math.Floor, so the minutes remainder is never negative when RA
                 // is not negative.
-                AlertInt = (int)Math.Floor(HelioParams.RA);
-                AlertDou = (HelioParams.RA - AlertInt) * 60.0;
+                Whole = (int)Math.Floor(HelioParams.RA);
+                DecimalMinutes = (HelioParams.RA - Whole) * 60.0;
                 // Adding 0.5 before flooring rounds half up. For example, 0.2525 h gives 15.15
                 // min, which becomes 15.
-                AlertInt2 = (int)Math.Floor(AlertDou + 0.5);
+                Minutes = (int)Math.Floor(DecimalMinutes + 0.5);
                 // Rounding can push the minutes to 60, for example RA 23.999 h gives 59.94 min,
                 // which rounds to 60. The minutes then carry into the hour so the label never
                 // shows "60m".
-                if (AlertInt2 == 60)
+                if (Minutes == 60)
                 {
-                    AlertInt++;
+                    Whole++;
                     // RA wraps at 24 h, so the carry turns 23h 60m into 0h 00m rather than 24h
                     // 00m.
-                    if (AlertInt == 24) { AlertInt = 0; }
-                    AlertInt2 = 0;
+                    if (Whole == 24) { Whole = 0; }
+                    Minutes = 0;
                 }
                 // Two leading spaces stand in for the missing tens digit of the hour, and a "0" is
                 // added before single-digit minutes. Both keep the label the same number of
                 // characters for any value.
-                if (AlertInt < 10)
+                if (Whole < 10)
                 {
-                    if (AlertInt2 < 10)
+                    if (Minutes < 10)
                     {
-                        RALabel.Text = "  " + Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m";
+                        RALabel.Text = "  " + Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m";
                     }
                     else
                     {
-                        RALabel.Text = "  " + Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m";
+                        RALabel.Text = "  " + Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m";
                     }
                 }
                 else
                 {
-                    if (AlertInt2 < 10)
+                    if (Minutes < 10)
                     {
-                        RALabel.Text = Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m";
+                        RALabel.Text = Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m";
                     }
                     else
                     {
-                        RALabel.Text = Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m";
+                        RALabel.Text = Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m";
                     }
                 }
                 // The left edge moves by half the character count, not the pixel width, and the
@@ -85,42 +85,42 @@ namespace HelioViewer
 
             else if (PrecisionRAStatus == 2)
             {
-                AlertInt = (int)Math.Floor(HelioParams.RA);
-                AlertDou = (HelioParams.RA - AlertInt) * 60.0;
+                Whole = (int)Math.Floor(HelioParams.RA);
+                DecimalMinutes = (HelioParams.RA - Whole) * 60.0;
                 // Rounds the minutes to one decimal, half up. For example, 15.249 becomes 152.99,
                 // floors to 152, and gives 15.2.
-                AlertDou = Math.Floor(AlertDou * 10.0 + 0.5) / 10.0;
+                DecimalMinutes = Math.Floor(DecimalMinutes * 10.0 + 0.5) / 10.0;
                 // The exact comparison with 60.0 works because the value was just rounded to
                 // tenths. 59.96 gives 600 / 10.0 = 60.0 exactly, which carries into the hour.
-                if (AlertDou == 60.0)
+                if (DecimalMinutes == 60.0)
                 {
-                    AlertInt++;
-                    if (AlertInt == 24) { AlertInt = 0; }
-                    AlertDou = 0.0;
+                    Whole++;
+                    if (Whole == 24) { Whole = 0; }
+                    DecimalMinutes = 0.0;
                 }
-                if (AlertInt < 10)
+                if (Whole < 10)
                 {
-                    if (AlertDou < 10.0)
+                    if (DecimalMinutes < 10.0)
                     {
                         // InvariantCulture keeps the decimal separator a dot under any system
                         // locale. "{0:0.0}" does not zero-pad, so the "0" before single-digit
                         // minutes is added by hand.
-                        RALabel.Text = "  " + Convert.ToString(AlertInt) + "h 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + "m";
+                        RALabel.Text = "  " + Convert.ToString(Whole) + "h 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + "m";
                     }
                     else
                     {
-                        RALabel.Text = "  " + Convert.ToString(AlertInt) + "h " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + "m";
+                        RALabel.Text = "  " + Convert.ToString(Whole) + "h " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + "m";
                     }
                 }
                 else
                 {
-                    if (AlertDou < 10.0)
+                    if (DecimalMinutes < 10.0)
                     {
-                        RALabel.Text = Convert.ToString(AlertInt) + "h 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + "m";
+                        RALabel.Text = Convert.ToString(Whole) + "h 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + "m";
                     }
                     else
                     {
-                        RALabel.Text = Convert.ToString(AlertInt) + "h " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + "m";
+                        RALabel.Text = Convert.ToString(Whole) + "h " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + "m";
                     }
                 }
                 // The base offset shrinks from 24 to 22 to 20 as precision rises, because the
@@ -134,58 +134,58 @@ namespace HelioViewer
                 // At this precision hours, minutes and seconds are all floored with no rounding,
                 // so no carry into the next unit is applied. For example, 12.3456 h gives 12h,
                 // 20.736 min giving 20m, and 44.16 s giving 44s.
-                AlertInt = (int)Math.Floor(HelioParams.RA);
-                AlertInt2 = (int)Math.Floor((HelioParams.RA - AlertInt) * 60.0);
+                Whole = (int)Math.Floor(HelioParams.RA);
+                Minutes = (int)Math.Floor((HelioParams.RA - Whole) * 60.0);
                 // The seconds are taken from the remainder left after the whole minutes, computed
                 // again from RA rather than from a stored fraction.
-                AlertInt3 = (int)Math.Floor(((HelioParams.RA - AlertInt) * 60.0 - AlertInt2) * 60.0);
-                if (AlertInt < 10)
+                Seconds = (int)Math.Floor(((HelioParams.RA - Whole) * 60.0 - Minutes) * 60.0);
+                if (Whole < 10)
                 {
-                    if (AlertInt2 < 10)
+                    if (Minutes < 10)
                     {
-                        if (AlertInt3 < 10)
+                        if (Seconds < 10)
                         {
-                            RALabel.Text = "  " + Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m 0" + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = "  " + Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m 0" + Convert.ToString(Seconds) + "s";
                         }
                         else
                         {
-                            RALabel.Text = "  " + Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m " + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = "  " + Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m " + Convert.ToString(Seconds) + "s";
                         }
                     }
                     else
                     {
-                        if (AlertInt3 < 10)
+                        if (Seconds < 10)
                         {
-                            RALabel.Text = "  " + Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m 0" + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = "  " + Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m 0" + Convert.ToString(Seconds) + "s";
                         }
                         else
                         {
-                            RALabel.Text = "  " + Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m " + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = "  " + Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m " + Convert.ToString(Seconds) + "s";
                         }
                     }
                 }
                 else
                 {
-                    if (AlertInt2 < 10)
+                    if (Minutes < 10)
                     {
-                        if (AlertInt3 < 10)
+                        if (Seconds < 10)
                         {
-                            RALabel.Text = Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m 0" + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m 0" + Convert.ToString(Seconds) + "s";
                         }
                         else
                         {
-                            RALabel.Text = Convert.ToString(AlertInt) + "h 0" + Convert.ToString(AlertInt2) + "m " + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = Convert.ToString(Whole) + "h 0" + Convert.ToString(Minutes) + "m " + Convert.ToString(Seconds) + "s";
                         }
                     }
                     else
                     {
-                        if (AlertInt3 < 10)
+                        if (Seconds < 10)
                         {
-                            RALabel.Text = Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m 0" + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m 0" + Convert.ToString(Seconds) + "s";
                         }
                         else
                         {
-                            RALabel.Text = Convert.ToString(AlertInt) + "h " + Convert.ToString(AlertInt2) + "m " + Convert.ToString(AlertInt3) + "s";
+                            RALabel.Text = Convert.ToString(Whole) + "h " + Convert.ToString(Minutes) + "m " + Convert.ToString(Seconds) + "s";
                         }
                     }
                 }
@@ -203,12 +203,12 @@ namespace HelioViewer
                 // plus 30'.
                 if (HelioParams.Dec >= 0.0)
                 {
-                    AlertInt = (int)Math.Floor(HelioParams.Dec);
-                    AlertInt2 = (int)Math.Floor((HelioParams.Dec - AlertInt) * 60.0 + 0.5);
-                    if (AlertInt2 == 60)
+                    Whole = (int)Math.Floor(HelioParams.Dec);
+                    Minutes = (int)Math.Floor((HelioParams.Dec - Whole) * 60.0 + 0.5);
+                    if (Minutes == 60)
                     {
-                        AlertInt++;
-                        AlertInt2 = 0;
+                        Whole++;
+                        Minutes = 0;
                     }
                 }
                 else
@@ -216,41 +216,41 @@ namespace HelioViewer
                     // For a negative Dec the rounding and the 60' carry are done on the magnitude,
                     // and the sign is applied afterwards. For example, -0.9999 gives 0° 59.994',
                     // which rounds to 60', becomes 1° 00', and is shown as -1° 00'.
-                    AlertInt = (int)Math.Floor(-HelioParams.Dec);
-                    AlertInt2 = (int)Math.Floor((-HelioParams.Dec - AlertInt) * 60.0 + 0.5);
-                    if (AlertInt2 == 60)
+                    Whole = (int)Math.Floor(-HelioParams.Dec);
+                    Minutes = (int)Math.Floor((-HelioParams.Dec - Whole) * 60.0 + 0.5);
+                    if (Minutes == 60)
                     {
-                        AlertInt++;
-                        AlertInt2 = 0;
+                        Whole++;
+                        Minutes = 0;
                     }
-                    // The sign is put back only after the carry, so AlertInt++ above always
+                    // The sign is put back only after the carry, so Whole++ above always
                     // increases the magnitude.
-                    AlertInt = -AlertInt;
+                    Whole = -Whole;
                 }
-                // Dec is tested again instead of AlertInt, because AlertInt is 0 for any Dec
+                // Dec is tested again instead of Whole, because Whole is 0 for any Dec
                 // between -1 and 0 and cannot show the sign.
                 if (HelioParams.Dec >= 0.0)
                 {
-                    if (AlertInt < 10)
+                    if (Whole < 10)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol;
                         }
                     }
                     else
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol;
                         }
                     }
                 }
@@ -259,37 +259,37 @@ namespace HelioViewer
                     // Convert.ToString(0) has no minus sign, so a Dec that is negative but above
                     // -1° gets an explicit "-". The padding drops to two spaces so the total
                     // length still matches the other cases.
-                    if (AlertInt == 0)
+                    if (Whole == 0)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol;
                         }
                     }
-                    else if (AlertInt > -10)
+                    else if (Whole > -10)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol;
                         }
                     }
                     else
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol;
+                            DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol;
                         }
                     }
                 }
@@ -318,95 +318,95 @@ namespace HelioViewer
                 // happens below, once per sign, so that each sign can carry in its own direction.
                 if (HelioParams.Dec >= 0.0)
                 {
-                    AlertInt = (int)Math.Floor(HelioParams.Dec);
-                    AlertDou = (HelioParams.Dec - AlertInt) * 60.0;
+                    Whole = (int)Math.Floor(HelioParams.Dec);
+                    DecimalMinutes = (HelioParams.Dec - Whole) * 60.0;
                 }
                 else
                 {
-                    AlertInt = (int)Math.Floor(-HelioParams.Dec);
-                    AlertDou = (-HelioParams.Dec - AlertInt) * 60.0;
-                    AlertInt = -AlertInt;
+                    Whole = (int)Math.Floor(-HelioParams.Dec);
+                    DecimalMinutes = (-HelioParams.Dec - Whole) * 60.0;
+                    Whole = -Whole;
                 }
                 if (HelioParams.Dec >= 0.0)
                 {
-                    AlertDou = Math.Floor(AlertDou * 10.0 + 0.5) / 10.0;
-                    if (AlertDou == 60.0)
+                    DecimalMinutes = Math.Floor(DecimalMinutes * 10.0 + 0.5) / 10.0;
+                    if (DecimalMinutes == 60.0)
                     {
-                        AlertInt++;
-                        AlertDou = 0.0;
+                        Whole++;
+                        DecimalMinutes = 0.0;
                     }
-                    if (AlertInt < 10)
+                    if (Whole < 10)
                     {
-                        if (AlertDou < 10.0)
+                        if (DecimalMinutes < 10.0)
                         {
-                            DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                     }
                     else
                     {
-                        if (AlertDou < 10.0)
+                        if (DecimalMinutes < 10.0)
                         {
-                            DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                     }
                 }
                 else
                 {
-                    // AlertDou holds the magnitude of the minutes here, so rounding is the same as
+                    // DecimalMinutes holds the magnitude of the minutes here, so rounding is the same as
                     // for a positive Dec.
-                    AlertDou = Math.Floor(AlertDou * 10.0 + 0.5) / 10.0;
-                    if (AlertDou == 60.0)
+                    DecimalMinutes = Math.Floor(DecimalMinutes * 10.0 + 0.5) / 10.0;
+                    if (DecimalMinutes == 60.0)
                     {
-                        // AlertInt already holds a negative value, so decrementing it increases
+                        // Whole already holds a negative value, so decrementing it increases
                         // the magnitude. For example, -5.9995° gives -5° with 59.97', which rounds
                         // to 60.0 and becomes -6° 00.0'.
-                        AlertInt--;
-                        AlertDou = 0.0;
+                        Whole--;
+                        DecimalMinutes = 0.0;
                     }
-                    if (AlertInt > -10)
+                    if (Whole > -10)
                     {
                         // This check comes after the carry, so a value such as -0.99999° that
                         // carries to -1 is no longer treated as the zero-degree case.
-                        if (AlertInt == 0)
+                        if (Whole == 0)
                         {
-                            if (AlertDou < 10.0)
+                            if (DecimalMinutes < 10.0)
                             {
-                                DecLabel.Text = "   -" + Convert.ToString(AlertInt) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                                DecLabel.Text = "   -" + Convert.ToString(Whole) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "   -" + Convert.ToString(AlertInt) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                                DecLabel.Text = "   -" + Convert.ToString(Whole) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertDou < 10.0)
+                            if (DecimalMinutes < 10.0)
                             {
-                                DecLabel.Text = "   " + Convert.ToString(AlertInt) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                                DecLabel.Text = "   " + Convert.ToString(Whole) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "   " + Convert.ToString(AlertInt) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                                DecLabel.Text = "   " + Convert.ToString(Whole) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                             }
                         }
                     }
                     else
                     {
-                        if (AlertDou < 10.0)
+                        if (DecimalMinutes < 10.0)
                         {
-                            DecLabel.Text = " " + Convert.ToString(AlertInt) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = " " + Convert.ToString(Whole) + degree_symbol + " 0" + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                         else
                         {
-                            DecLabel.Text = " " + Convert.ToString(AlertInt) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + minute_symbol;
+                            DecLabel.Text = " " + Convert.ToString(Whole) + degree_symbol + " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + minute_symbol;
                         }
                     }
                 }
@@ -432,69 +432,69 @@ namespace HelioViewer
                 // rounding and no carry.
                 if (HelioParams.Dec >= 0.0)
                 {
-                    AlertInt = (int)Math.Floor(HelioParams.Dec);
-                    AlertInt2 = (int)Math.Floor((HelioParams.Dec - AlertInt) * 60.0);
-                    AlertInt3 = (int)Math.Floor(((HelioParams.Dec - AlertInt) * 60.0 - AlertInt2) * 60.0);
+                    Whole = (int)Math.Floor(HelioParams.Dec);
+                    Minutes = (int)Math.Floor((HelioParams.Dec - Whole) * 60.0);
+                    Seconds = (int)Math.Floor(((HelioParams.Dec - Whole) * 60.0 - Minutes) * 60.0);
                 }
                 else
                 {
-                    AlertInt = (int)Math.Floor(-HelioParams.Dec);
-                    AlertInt2 = (int)Math.Floor((-HelioParams.Dec - AlertInt) * 60.0);
-                    AlertInt3 = (int)Math.Floor(((-HelioParams.Dec - AlertInt) * 60.0 - AlertInt2) * 60.0);
+                    Whole = (int)Math.Floor(-HelioParams.Dec);
+                    Minutes = (int)Math.Floor((-HelioParams.Dec - Whole) * 60.0);
+                    Seconds = (int)Math.Floor(((-HelioParams.Dec - Whole) * 60.0 - Minutes) * 60.0);
                     // The sign is reapplied after the seconds are taken, so every part is computed
                     // from the positive magnitude. For example, -0.5° gives 0, 30 and 0, and is
                     // shown as "  -0° 30' 00\"".
-                    AlertInt = -AlertInt;
+                    Whole = -Whole;
                 }
                 if (HelioParams.Dec >= 0.0)
                 {
-                    if (AlertInt < 10)
+                    if (Whole < 10)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  +" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  +" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                     }
                     else
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "+" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "+" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                     }
@@ -503,78 +503,78 @@ namespace HelioViewer
                 {
                     // As at the lower precisions, a negative Dec whose whole degree is 0 needs the
                     // "-" written by hand.
-                    if (AlertInt == 0)
+                    if (Whole == 0)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  -" + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  -" + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                     }
-                    else if (AlertInt > -10)
+                    else if (Whole > -10)
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = "  " + Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = "  " + Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                     }
                     else
                     {
-                        if (AlertInt2 < 10)
+                        if (Minutes < 10)
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " 0" + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " 0" + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                         else
                         {
-                            if (AlertInt3 < 10)
+                            if (Seconds < 10)
                             {
-                                DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " 0" + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " 0" + Convert.ToString(Seconds) + second_symbol;
                             }
                             else
                             {
-                                DecLabel.Text = Convert.ToString(AlertInt) + degree_symbol + " " + Convert.ToString(AlertInt2) + minute_symbol + " " + Convert.ToString(AlertInt3) + second_symbol;
+                                DecLabel.Text = Convert.ToString(Whole) + degree_symbol + " " + Convert.ToString(Minutes) + minute_symbol + " " + Convert.ToString(Seconds) + second_symbol;
                             }
                         }
                     }
@@ -600,73 +600,73 @@ namespace HelioViewer
             {
                 // Rounding happens before the sign test, so a value such as -0.4 rounds to 0 and
                 // is shown without a minus sign.
-                AlertDou = Math.Floor(HelioParams.Alt + 0.5);
+                DecimalMinutes = Math.Floor(HelioParams.Alt + 0.5);
                 // The padding scheme keeps the string length fixed: one space for 10 and above,
                 // three for 0–9, none for -10 and below, and two for -9 to -1. A minus sign takes
                 // the place of one padding character.
-                if (AlertDou >= 0.0)
+                if (DecimalMinutes >= 0.0)
                 {
-                    if (AlertDou >= 10.0)
+                    if (DecimalMinutes >= 10.0)
                     {
-                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    if (DecimalMinutes <= -10.0)
                     {
-                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 // With half-up rounding, an azimuth of 359.6 rounds to 360.
-                AlertDou = Math.Floor(HelioParams.Azi + 0.5);
+                DecimalMinutes = Math.Floor(HelioParams.Azi + 0.5);
                 // 360° and 0° are the same direction, so the rounded value wraps to 0 and the
                 // label never reads 360.
-                if (AlertDou == 360.0) { AlertDou = 0.0; }
+                if (DecimalMinutes == 360.0) { DecimalMinutes = 0.0; }
                 // Two spaces replace each missing leading digit. That gives none at 100 and above,
                 // two at 10–99, and four below 10.
-                if (AlertDou >= 100.0)
+                if (DecimalMinutes >= 100.0)
                 {
-                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                 }
-                else if (AlertDou >= 10.0)
+                else if (DecimalMinutes >= 10.0)
                 {
-                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                 }
                 else
                 {
-                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                 }
                 // The position angle uses the same sign-aware padding as altitude.
-                AlertDou = Math.Floor(HelioParams.PA + 0.5);
-                if (AlertDou >= 0.0)
+                DecimalMinutes = Math.Floor(HelioParams.PA + 0.5);
+                if (DecimalMinutes >= 0.0)
                 {
-                    if (AlertDou >= 10.0)
+                    if (DecimalMinutes >= 10.0)
                     {
-                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    if (DecimalMinutes <= -10.0)
                     {
-                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", AlertDou) + degree_symbol;
+                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0}", DecimalMinutes) + degree_symbol;
                     }
                 }
 
@@ -713,66 +713,66 @@ namespace HelioViewer
             {
                 // Rounds to tenths, half up, toward positive infinity. For example, -3.25 gives
                 // -32.5 + 0.5, which floors to -32 and shows as -3.2.
-                AlertDou = Math.Floor(HelioParams.Alt * 10.0 + 0.5) / 10.0;
-                if (AlertDou >= 0.0)
+                DecimalMinutes = Math.Floor(HelioParams.Alt * 10.0 + 0.5) / 10.0;
+                if (DecimalMinutes >= 0.0)
                 {
-                    if (AlertDou >= 10.0)
+                    if (DecimalMinutes >= 10.0)
                     {
-                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    if (DecimalMinutes <= -10.0)
                     {
-                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 // The 360 test still works after rounding to tenths, because 3600 / 10.0 is
                 // exactly 360.0. For example, 359.96 wraps to 0.0.
-                AlertDou = Math.Floor(HelioParams.Azi * 10.0 + 0.5) / 10.0;
-                if (AlertDou == 360.0) { AlertDou = 0.0; }
-                if (AlertDou >= 100.0)
+                DecimalMinutes = Math.Floor(HelioParams.Azi * 10.0 + 0.5) / 10.0;
+                if (DecimalMinutes == 360.0) { DecimalMinutes = 0.0; }
+                if (DecimalMinutes >= 100.0)
                 {
-                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                 }
-                else if (AlertDou >= 10.0)
+                else if (DecimalMinutes >= 10.0)
                 {
-                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
-                }
-                else
-                {
-                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
-                }
-                AlertDou = Math.Floor(HelioParams.PA * 10.0 + 0.5) / 10.0;
-                if (AlertDou >= 0.0)
-                {
-                    if (AlertDou >= 10.0)
-                    {
-                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
-                    }
-                    else
-                    {
-                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
-                    }
+                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
+                }
+                DecimalMinutes = Math.Floor(HelioParams.PA * 10.0 + 0.5) / 10.0;
+                if (DecimalMinutes >= 0.0)
+                {
+                    if (DecimalMinutes >= 10.0)
                     {
-                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", AlertDou) + degree_symbol;
+                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
+                    }
+                }
+                else
+                {
+                    if (DecimalMinutes <= -10.0)
+                    {
+                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
+                    }
+                    else
+                    {
+                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.0}", DecimalMinutes) + degree_symbol;
                     }
                 }
 
@@ -810,64 +810,64 @@ namespace HelioViewer
             {
                 // Rounds to hundredths, for example 12.345 gives 1234.5 + 0.5, which floors to
                 // 1235 and becomes 12.35. The base offsets below drop by another 3 px.
-                AlertDou = Math.Floor(HelioParams.Alt * 100.0 + 0.5) / 100.0;
-                if (AlertDou >= 0.0)
+                DecimalMinutes = Math.Floor(HelioParams.Alt * 100.0 + 0.5) / 100.0;
+                if (DecimalMinutes >= 0.0)
                 {
-                    if (AlertDou >= 10.0)
+                    if (DecimalMinutes >= 10.0)
                     {
-                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        AltLabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    if (DecimalMinutes <= -10.0)
                     {
-                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        AltLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        AltLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                 }
-                AlertDou = Math.Floor(HelioParams.Azi * 100.0 + 0.5) / 100.0;
-                if (AlertDou == 360.0) { AlertDou = 0.0; }
-                if (AlertDou >= 100.0)
+                DecimalMinutes = Math.Floor(HelioParams.Azi * 100.0 + 0.5) / 100.0;
+                if (DecimalMinutes == 360.0) { DecimalMinutes = 0.0; }
+                if (DecimalMinutes >= 100.0)
                 {
-                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                    AziLabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                 }
-                else if (AlertDou >= 10.0)
+                else if (DecimalMinutes >= 10.0)
                 {
-                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                    AziLabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                 }
                 else
                 {
-                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                    AziLabel.Text = "    " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                 }
-                AlertDou = Math.Floor(HelioParams.PA * 100.0 + 0.5) / 100.0;
-                if (AlertDou >= 0.0)
+                DecimalMinutes = Math.Floor(HelioParams.PA * 100.0 + 0.5) / 100.0;
+                if (DecimalMinutes >= 0.0)
                 {
-                    if (AlertDou >= 10.0)
+                    if (DecimalMinutes >= 10.0)
                     {
-                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        PALabel.Text = " " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        PALabel.Text = "   " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                 }
                 else
                 {
-                    if (AlertDou <= -10.0)
+                    if (DecimalMinutes <= -10.0)
                     {
-                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        PALabel.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                     else
                     {
-                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", AlertDou) + degree_symbol;
+                        PALabel.Text = "  " + string.Format(CultureInfo.InvariantCulture, "{0:0.00}", DecimalMinutes) + degree_symbol;
                     }
                 }
 

@@ -238,7 +238,7 @@ namespace HelioViewer
         private System.Windows.Forms.ToolStripMenuItem areaToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem8;
         private System.Windows.Forms.ToolStripMenuItem logfileMessageBox;
-        private System.Windows.Forms.ToolStripMenuItem Sunspotxx;
+        private System.Windows.Forms.ToolStripMenuItem SunspotGridSize;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem PrecisionRA1;
         private System.Windows.Forms.ToolStripMenuItem PrecisionRA2;
@@ -396,7 +396,7 @@ namespace HelioViewer
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-          }
+        }
 
         private void Form1_ResizeBegin(object sender, EventArgs e)
         {
