@@ -28,7 +28,7 @@ namespace HelioViewer
 
             double d1, d2,d3;
 
-            double rho = 0, theta_bright=0;
+            double rho = 0, bearing=0;
 
             double x_l, y_l;
             int i;
@@ -36,7 +36,7 @@ namespace HelioViewer
             float YP1, YP2;
             float XP1, XP2;
 
-            double bright_lon=0;
+            double arc_lon=0;
 
             double x, y;
 
@@ -103,15 +103,15 @@ namespace HelioViewer
                         // 0.866, it gives -30 + 360 = 330.
                         if (d1 >= 0 && d2 >= 0)
                         {
-                            theta_bright = 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 180 / Math.PI * System.Math.Asin(d1);
                         }
                         else if (d1 < 0 && d2 > 0)
                         {
-                            theta_bright = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 360 + 180 / Math.PI * System.Math.Asin(d1);
                         }
                         else
                         {
-                            theta_bright = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 180 - 180 / Math.PI * System.Math.Asin(d1);
                         }
 
 
@@ -122,7 +122,7 @@ namespace HelioViewer
                     }
                     else
                     {
-                        theta_bright = 0;
+                        bearing = 0;
                     }
 
 
@@ -136,44 +136,44 @@ namespace HelioViewer
 
 
                         // Latitude of the point lying rho degrees from (B1, L1) along the bearing:
-                        // sin mu = sin B1 cos rho + cos B1 sin rho cos theta_bright.
-                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
+                        // sin mu = sin B1 cos rho + cos B1 sin rho cos bearing.
+                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(bearing * Math.PI / 180));
 
 
                         if (mu != 90 && mu != -90)
                         {
                             // d1 and d2 are the sine and cosine of that point's longitude offset
                             // from L1, and the quadrant is resolved the same way as the bearing.
-                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
+                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(bearing * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
                             d2 = (System.Math.Cos(rho * Math.PI / 180) - System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Sin(mu * Math.PI / 180)) / (System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Cos(mu * Math.PI / 180));
 
                             if (d1 >= 0 && d2 >= 0)
                             {
-                                bright_lon = 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else if (d1 < 0 && d2 > 0)
                             {
-                                bright_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else
                             {
-                                bright_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
                             }
 
 
 
                             // The offset lies in [0, 360) and L1 is added to it, so one wrap in
                             // each direction brings the longitude back near 0..360.
-                            bright_lon = bright_lon + Distance.L1;
+                            arc_lon = arc_lon + Distance.L1;
 
-                            if (bright_lon > 360) bright_lon = bright_lon - 360;
-                            if (bright_lon < 0) bright_lon = bright_lon + 360;
+                            if (arc_lon > 360) arc_lon = arc_lon - 360;
+                            if (arc_lon < 0) arc_lon = arc_lon + 360;
 
                         }
                         else
                         {
-                            bright_lon = Distance.L1;
+                            arc_lon = Distance.L1;
                         }
 
 
@@ -183,7 +183,7 @@ namespace HelioViewer
 
                         // The central-meridian distance L0 - longitude is what LatLongtoRTheta
                         // takes; rho, x0 and theta are passed by ref and may be overwritten.
-                        d3 = HelioParams.L0 - bright_lon;
+                        d3 = HelioParams.L0 - arc_lon;
                         Heliofunctions.LatLongtoRTheta(mu, d3, lambda00, HelioParams.B0,ref rho,ref x0,ref theta);
 
                         // x0 scales the disk radius, which is 0.4 of the image size. Sine goes to
@@ -259,46 +259,46 @@ namespace HelioViewer
 
 
 
-                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
+                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(bearing * Math.PI / 180));
 
 
                         if (mu != 90 && mu != -90)
                         {
-                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
+                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(bearing * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
                             d2 = (System.Math.Cos(rho * Math.PI / 180) - System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Sin(mu * Math.PI / 180)) / (System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Cos(mu * Math.PI / 180));
 
                             if (d1 >= 0 && d2 >= 0)
                             {
-                                bright_lon = 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else if (d1 < 0 && d2 > 0)
                             {
-                                bright_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else
                             {
-                                bright_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
                             }
 
 
 
-                            bright_lon = bright_lon + Distance.L1;
+                            arc_lon = arc_lon + Distance.L1;
 
-                            if (bright_lon > 360) bright_lon = bright_lon - 360;
-                            if (bright_lon < 0) bright_lon = bright_lon + 360;
+                            if (arc_lon > 360) arc_lon = arc_lon - 360;
+                            if (arc_lon < 0) arc_lon = arc_lon + 360;
 
                         }
                         else
                         {
-                            bright_lon = Distance.L1;
+                            arc_lon = Distance.L1;
                         }
 
 
 
 
 
-                        d3 = HelioParams.L0 - bright_lon;
+                        d3 = HelioParams.L0 - arc_lon;
 
 
 
@@ -395,7 +395,7 @@ namespace HelioViewer
 
             double d1, d2, d3;
 
-            double rho = 0, theta_bright = 0;
+            double rho = 0, bearing = 0;
 
             double x_l, y_l;
             int i;
@@ -403,7 +403,7 @@ namespace HelioViewer
             float YP1, YP2;
             float XP1, XP2;
 
-            double bright_lon = 0;
+            double arc_lon = 0;
 
             double x, y;
 
@@ -460,15 +460,15 @@ namespace HelioViewer
 
                         if (d1 >= 0 && d2 >= 0)
                         {
-                            theta_bright = 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 180 / Math.PI * System.Math.Asin(d1);
                         }
                         else if (d1 < 0 && d2 > 0)
                         {
-                            theta_bright = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 360 + 180 / Math.PI * System.Math.Asin(d1);
                         }
                         else
                         {
-                            theta_bright = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                            bearing = 180 - 180 / Math.PI * System.Math.Asin(d1);
                         }
 
 
@@ -479,7 +479,7 @@ namespace HelioViewer
                     }
                     else
                     {
-                        theta_bright = 0;
+                        bearing = 0;
                     }
 
 
@@ -492,38 +492,38 @@ namespace HelioViewer
                         rho = Distance.Rho12 / 2.0;
 
 
-                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
+                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(bearing * Math.PI / 180));
 
 
                         if (mu != 90 && mu != -90)
                         {
-                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
+                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(bearing * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
                             d2 = (System.Math.Cos(rho * Math.PI / 180) - System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Sin(mu * Math.PI / 180)) / (System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Cos(mu * Math.PI / 180));
 
                             if (d1 >= 0 && d2 >= 0)
                             {
-                                bright_lon = 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else if (d1 < 0 && d2 > 0)
                             {
-                                bright_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else
                             {
-                                bright_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
                             }
 
 
-                            bright_lon = bright_lon + Distance.L1;
+                            arc_lon = arc_lon + Distance.L1;
 
-                            if (bright_lon > 360) bright_lon = bright_lon - 360;
-                            if (bright_lon < 0) bright_lon = bright_lon + 360;
+                            if (arc_lon > 360) arc_lon = arc_lon - 360;
+                            if (arc_lon < 0) arc_lon = arc_lon + 360;
 
                         }
                         else
                         {
-                            bright_lon = Distance.L1;
+                            arc_lon = Distance.L1;
                         }
 
 
@@ -531,7 +531,7 @@ namespace HelioViewer
 
 
 
-                        d3 = HelioParams.L0 - bright_lon;
+                        d3 = HelioParams.L0 - arc_lon;
                         Heliofunctions.LatLongtoRTheta(mu, d3, lambda00, HelioParams.B0,ref rho, ref x0, ref theta);
 
                         // dInput.R is used as the disk radius in pixels around the centre (X0,
@@ -632,47 +632,47 @@ namespace HelioViewer
 
 
 
-                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(theta_bright * Math.PI / 180));
+                        mu = 180 / Math.PI * System.Math.Asin(System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Cos(rho * Math.PI / 180) + System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Sin(rho * Math.PI / 180) * System.Math.Cos(bearing * Math.PI / 180));
 
 
                         if (mu != 90 && mu != -90)
                         {
-                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(theta_bright * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
+                            d1 = System.Math.Sin(rho * Math.PI / 180) * System.Math.Sin(bearing * Math.PI / 180) / System.Math.Cos(mu * Math.PI / 180);
 
                             d2 = (System.Math.Cos(rho * Math.PI / 180) - System.Math.Sin(Distance.B1 * Math.PI / 180) * System.Math.Sin(mu * Math.PI / 180)) / (System.Math.Cos(Distance.B1 * Math.PI / 180) * System.Math.Cos(mu * Math.PI / 180));
 
                             if (d1 >= 0 && d2 >= 0)
                             {
-                                bright_lon = 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else if (d1 < 0 && d2 > 0)
                             {
-                                bright_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 360 + 180 / Math.PI * System.Math.Asin(d1);
                             }
                             else
                             {
-                                bright_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
+                                arc_lon = 180 - 180 / Math.PI * System.Math.Asin(d1);
                             }
 
 
 
 
-                            bright_lon = bright_lon + Distance.L1;
+                            arc_lon = arc_lon + Distance.L1;
 
-                            if (bright_lon > 360) bright_lon = bright_lon - 360;
-                            if (bright_lon < 0) bright_lon = bright_lon + 360;
+                            if (arc_lon > 360) arc_lon = arc_lon - 360;
+                            if (arc_lon < 0) arc_lon = arc_lon + 360;
 
                         }
                         else
                         {
-                            bright_lon = Distance.L1;
+                            arc_lon = Distance.L1;
                         }
 
 
 
 
 
-                        d3 = HelioParams.L0 - bright_lon;
+                        d3 = HelioParams.L0 - arc_lon;
 
 
 

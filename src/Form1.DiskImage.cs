@@ -25,8 +25,8 @@ namespace HelioViewer
             int XP;
             int YP;
             int I;
-            double dummy1 = 0;
-            double dummy2 = 0;
+            double rho = 0;
+            double rFrac = 0;
             double EqMaxX;
             double EqMaxY;
             double EqMa;
@@ -314,19 +314,19 @@ namespace HelioViewer
                         Long = I / 2.0 - 110.0;
 
 
-                        Heliofunctions.LatLongtoRTheta(Lat, Long, R10, HelioParams.B0, ref dummy1, ref dummy2, ref MaxArg);
+                        Heliofunctions.LatLongtoRTheta(Lat, Long, R10, HelioParams.B0, ref rho, ref rFrac, ref MaxArg);
                         // A first output of 999 marks a sample as not drawable. Such samples, and
                         // samples past cosc, get -999 so the compaction pass can skip them.
-                        if ((dummy1 != 999) & (dummy2 <= cosc))
+                        if ((rho != 999) & (rFrac <= cosc))
                         {
-                            EqX[I] = (Image.Width) * 0.5 + Mirror * dummy2 * Math.Sin((MaxArg + ImageP) * Math.PI / 180.0) * Image.Width * 0.4;
-                            EqY[I] = (Image.Height) * 0.5 - Flip * dummy2 * Math.Cos((MaxArg + ImageP) * Math.PI / 180.0) * Image.Height * 0.4;
+                            EqX[I] = (Image.Width) * 0.5 + Mirror * rFrac * Math.Sin((MaxArg + ImageP) * Math.PI / 180.0) * Image.Width * 0.4;
+                            EqY[I] = (Image.Height) * 0.5 - Flip * rFrac * Math.Cos((MaxArg + ImageP) * Math.PI / 180.0) * Image.Height * 0.4;
                             // Tracks the rightmost visible sample, which anchors the label. EqMa
                             // stays -9999 when no sample is visible.
                             if (EqX[I] > EqMa)
                             {
                                 EqMa = (int)Math.Floor((EqX[I]));
-                                EqMaxX = dummy2;
+                                EqMaxX = rFrac;
                                 EqMaxY = MaxArg;
                             }
                         }
@@ -392,11 +392,11 @@ namespace HelioViewer
                         // The 361 samples run in half-degree steps from latitude 90 (I = 0) down
                         // to -90 (I = 360) along longitude 0.
                         Lat = 90 - I / 2.0;
-                        Heliofunctions.LatLongtoRTheta(Lat, Long, R10, HelioParams.B0, ref dummy1, ref dummy2, ref MaxArg);
-                        if ((dummy1 != 999) & (dummy2 <= cosc))
+                        Heliofunctions.LatLongtoRTheta(Lat, Long, R10, HelioParams.B0, ref rho, ref rFrac, ref MaxArg);
+                        if ((rho != 999) & (rFrac <= cosc))
                         {
-                            EqX[I] = (Image.Width) * 0.5 + Mirror * dummy2 * Math.Sin((MaxArg + ImageP) * Math.PI / 180.0) * Image.Width * 0.4;
-                            EqY[I] = (Image.Height) * 0.5 - Flip * dummy2 * Math.Cos((MaxArg + ImageP) * Math.PI / 180.0) * Image.Height * 0.4;
+                            EqX[I] = (Image.Width) * 0.5 + Mirror * rFrac * Math.Sin((MaxArg + ImageP) * Math.PI / 180.0) * Image.Width * 0.4;
+                            EqY[I] = (Image.Height) * 0.5 - Flip * rFrac * Math.Cos((MaxArg + ImageP) * Math.PI / 180.0) * Image.Height * 0.4;
                         }
                         else
                         {
