@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HelioViewer.Tests
 {
-    /// <summary>One test a job of the program, through Form1 as the program joins it.</summary>
+    /// <summary>Each of the program's tasks, run through Form1 as Program starts it.</summary>
     public class JobTests
     {
         static string Text(Form1 form, string box)
