@@ -63,13 +63,6 @@ namespace HelioViewer {
                 // own.
                 DiskOrientation1_Click(sender, e);
 
-                Bitmap thumbnail = new Bitmap(500, 500);
-
-                Graphics graphic = Graphics.FromImage(thumbnail);
-                graphic.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                graphic.Dispose();
-                thumbnail.Dispose();
-
                 // The file is read into memory, so it is not held open and Save can write over it.
                 if (ImageResize == 1) {
                     image1Bitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog2.FileName)));
@@ -115,8 +108,6 @@ namespace HelioViewer {
                 pictureBox2.Visible = true;
 
                 Cursor = Cursors.WaitCursor;
-
-                string TestImageType = image1Bitmap.PixelFormat.ToString();
 
                 // The test matches any pixel-format name containing an 8, such as
                 // Format8bppIndexed, and Format24bppRgb. Indexed bitmaps cannot be drawn on through
@@ -458,7 +449,6 @@ namespace HelioViewer {
                 // rounding below changes both sums. With no marked pixels it is 0/0, giving NaN,
                 // so the display shows 0.0° whenever areaTotal is 0.
                 posEdgeTotal = (180 / Math.PI) * Math.Acos(areaTotal / 2 / areaPlusTotal);
-
 
                 if (PrecisionAreaStatus == 1) {
                     // With PrecisionAreaStatus 1 the sums are rounded to the nearest 10, otherwise

@@ -306,14 +306,6 @@ public partial class Form1 : System.Windows.Forms.Form {
 		{
 			Arc1.Checked = false;
 			Arc2.Checked = false;
-			if(Sunspot1.Checked)
-			{
-				Graphics g = Graphics.FromImage(image2Bitmap);
-				SolidBrush myBrush = new SolidBrush(Color.Blue);
-				g.SmoothingMode = SmoothingMode.AntiAlias;
-				myBrush.Dispose();
-				g.Dispose();
-			}
 			if(R2 <= DiskDiameter)
 			{
 				//	Adjust x and y to right sign before using Math.ceiling(). Floor really.
