@@ -48,11 +48,15 @@ namespace HelioViewer
             // SRS.Path must end in a four-digit year folder and a backslash. Those five characters
             // are cut off and replaced by the chosen year, so "...\2002\" becomes "...\2003\" for
             // a 2003 date. The path is rebuilt on every load, so it has to keep that ending. A
-            // path shorter than five characters makes Substring throw.
-            SRS.Path = SRS.Path.Substring(0, SRS.Path.Length - 5);
-            SRS.Path = SRS.Path + Convert.ToString(year) + "\\";
+            // path of one to four characters makes Substring throw. With no SRS folder known yet
+            // (an empty path), no file is looked for.
+            if (SRS.Path != "")
+            {
+                SRS.Path = SRS.Path.Substring(0, SRS.Path.Length - 5);
+                SRS.Path = SRS.Path + Convert.ToString(year) + "\\";
+            }
             string tempstr;
-            if (File.Exists(SRS.Path + SRS.FileName))
+            if (SRS.Path != "" && File.Exists(SRS.Path + SRS.FileName))
             {
                 using (StreamReader infile = new StreamReader(SRS.Path + SRS.FileName, false))
                 {

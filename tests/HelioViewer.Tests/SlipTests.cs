@@ -22,7 +22,14 @@ namespace HelioViewer.Tests
             File.WriteAllText(folder + "helioviewerdir_v2.txt", "1\n2\n" + folder + "2026/");
             Ui.Run(() =>
             {
-                Form1 form = Ui.Start(folder);
+                // At a first start no SRS folder is known: the file is not found, and the program goes on.
+                Form1 form = Ui.Start(Ui.NewFolder());
+                Ui.Answer();
+                Ui.Call(form, "LoadSRS2_click");
+                Assert.Equal("Unable to find SRS file", Ui.Message);
+                Ui.Stop();
+
+                form = Ui.Start(folder);
                 Ui.Get<DateTimePicker>(form, "datePicker").Value = new DateTime(2026, 6, 6);
                 Ui.Get<DateTimePicker>(form, "timePicker").Value = new DateTime(2026, 6, 6, 23, 59, 59);
                 Ui.Call(form, "redToolStripMenuItem2_Click");
