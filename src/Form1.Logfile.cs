@@ -393,9 +393,9 @@ namespace HelioViewer
                 }
 
                 // Opened in append mode and disposed after one line, so each record is written to
-                // disk before the message box appears. The target is whatever path openFileDialog1
-                // holds at this moment.
-                using (System.IO.StreamWriter locSS = new StreamWriter(openFileDialog1.FileName, true))
+                // disk before the message box appears. The target is the logfile that New or Open
+                // Logfile last chose.
+                using (System.IO.StreamWriter locSS = new StreamWriter(LogFile.Path + LogFile.FileName, true))
                 {
                     // The order of fields here is the record layout: date and time, decimal year,
                     // RA, Dec, Alt, Az, PA, B0, L0, P, diameter, rotation number, orientation,

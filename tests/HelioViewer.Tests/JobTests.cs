@@ -176,10 +176,16 @@ namespace HelioViewer.Tests
                 Ui.Get<TextBox>(form, "XCoordBox").Text = "10";
                 Ui.Answer();
                 Ui.Call(form, "addToLogfileToolStripMenuItem_Click");
+                // A cancelled New Logfile leaves the records going to log.txt.
+                Ui.Answer(button: "Cancel");
+                Ui.Call(form, "newLogfileToolStripMenuItem_Click");
+                Ui.Answer();
+                Ui.Call(form, "addToLogfileToolStripMenuItem_Click");
                 Ui.Stop();
             });
+            Assert.Empty(Directory.GetFiles(folder, "*Logfile*"));
             string[] log = File.ReadAllLines(folder + "log.txt");
-            Assert.Equal(2, log.Length);
+            Assert.Equal(3, log.Length);
             Assert.StartsWith("YYYY MM DD", log[0]);
         }
 
